@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Saves the quit timer while the collection is open and loads it back on close.
+/// </summary>
+public class DLCollection : MonoBehaviour
+{
+    [SerializeField] private Image _character_profile;
+
+    private void OnEnable()
+    {
+        var idPlayer = GameData.Instance._dataSources.Level;
+        // Level is 1-based, so level 1 uses sprite 0.
+        var _sprite = SystemManager.Instance._gameResources.lst_player_sprite[idPlayer - 1];
+        _character_profile.sprite = _sprite;
+        GameSystem.Instance.timerQuitGame.SaveTime();
+    }
+
+    private void OnDisable()
+    {
+        GameSystem.Instance.timerQuitGame.LoadTime(false);
+    }
+}

@@ -1,0 +1,111 @@
+using UnityEngine;
+
+public class EnemyDeathCollection {
+
+	public EnemyDeathCollectionType _collection_enemy_type_death;
+
+
+	/// <summary>
+	/// Records an adventure result under collection type Id-1; an Id already in the list is not
+	/// added twice.
+	/// </summary>
+	public void CheckEnemyDeathCollectionAdventure(NewAdventureData _adventureData, float survive_percentage) {
+		GameData.SuddenDeathCollection _suddenDeatCollection = new GameData.SuddenDeathCollection ();
+		int _id = _adventureData.Id;
+		this._collection_enemy_type_death = (EnemyDeathCollectionType)(_id - 1);
+		_suddenDeatCollection.Id = _id;
+		_suddenDeatCollection.enemyDeathCollectionType = _collection_enemy_type_death;
+		_suddenDeatCollection.SuddenDeat_Survive_percentage = survive_percentage;
+		GameData.Instance._dataSources.Rank_Enemy_Adventure++;
+		// Rank counters run 1..4 and wrap back to 1 after 4.
+		GameData.Instance._dataSources.Rank_Enemy_Adventure = GameData.Instance._dataSources.Rank_Enemy_Adventure > 4 ? 1 : GameData.Instance._dataSources.Rank_Enemy_Adventure;
+		bool isContant = IsContantItem (_suddenDeatCollection);
+		if (!isContant) {
+			GameData.Instance._dataSources.Lst_SuddenDeathCollection.Add (_suddenDeatCollection);
+		}
+	}
+
+	public void CheckEnemyDeathCollection(EnemyBase _enemy, float survive_percentage) {
+		GameData.SuddenDeathCollection _suddenDeatCollection = new GameData.SuddenDeathCollection ();
+		// Food collection entries come after the adventure entries: type index plus
+		// AdventureMaxCount-1, with the stored Id one higher.
+		int _id = ((int)_enemy._enemyType + (GameSystem.Instance.AdventureMaxCount - 1));
+		this._collection_enemy_type_death = (EnemyDeathCollectionType)_id;
+		_suddenDeatCollection.Id = _id + 1;
+		_suddenDeatCollection.enemyDeathCollectionType = _collection_enemy_type_death;
+		_suddenDeatCollection.SuddenDeat_Survive_percentage = survive_percentage;
+
+		if (_enemy._enemyTurnData.IsSpecialFood) {
+			GameData.Instance._dataSources.Rank_Enemy_Poisoned_Special++;
+			GameData.Instance._dataSources.Rank_Enemy_Poisoned_Special = GameData.Instance._dataSources.Rank_Enemy_Poisoned_Special > 4 ? 1 : GameData.Instance._dataSources.Rank_Enemy_Poisoned_Special;
+		}
+		else {
+			GameData.Instance._dataSources.Rank_Enemy_Poisoned++;
+			GameData.Instance._dataSources.Rank_Enemy_Poisoned = GameData.Instance._dataSources.Rank_Enemy_Poisoned > 4 ? 1 : GameData.Instance._dataSources.Rank_Enemy_Poisoned;
+		}
+
+		bool isContant = IsContantItem (_suddenDeatCollection);
+		if (!isContant) {
+			GameData.Instance._dataSources.Lst_SuddenDeathCollection.Add (_suddenDeatCollection);
+		}
+	}
+
+	/// <summary>
+	/// Records an action-based collection entry and bumps that action's rank counter, even when the
+	/// entry already exists.
+	/// </summary>
+	public void CheckActionDeathColection(EnemyDeathCollectionType type, float per_deat) {
+		GameData.SuddenDeathCollection _suddenDeatCollection = new GameData.SuddenDeathCollection ();
+
+		this._collection_enemy_type_death = type;
+		_suddenDeatCollection.Id = (int)type + 1;
+		_suddenDeatCollection.enemyDeathCollectionType = type;
+		_suddenDeatCollection.SuddenDeat_Survive_percentage = per_deat;
+
+		//Record
+		CheckActionDeathType (type);
+
+		bool isContant = IsContantItem (_suddenDeatCollection);
+		if (!isContant) {
+			GameData.Instance._dataSources.Lst_SuddenDeathCollection.Add (_suddenDeatCollection);
+		}
+	}
+
+	private void CheckActionDeathType(EnemyDeathCollectionType type) {
+		GameData  data = GameData.Instance;
+		//新たなオブジェクトに触れた回数
+		if (type == EnemyDeathCollectionType.ENENT_ACTION_1) {
+			data._dataSources.Rank_Player_Over_Touch++;
+			data._dataSources.Rank_Player_Over_Touch = data._dataSources.Rank_Player_Over_Touch > 4 ? 1 : data._dataSources.Rank_Player_Over_Touch;
+		}
+		//スマートフォンをゆらした数
+		else if (type == EnemyDeathCollectionType.ENENT_ACTION_2) {
+			data._dataSources.Rank_Shake_SmartPhone++;
+			data._dataSources.Rank_Shake_SmartPhone = data._dataSources.Rank_Shake_SmartPhone > 4 ? 1 : data._dataSources.Rank_Shake_SmartPhone;
+		}
+		//ゲーム内でシェアした回数
+		else if (type == EnemyDeathCollectionType.ENENT_ACTION_3) {
+			data._dataSources.Rank_Player_SharingCount++;
+			data._dataSources.Rank_Player_SharingCount = data._dataSources.Rank_Player_SharingCount > 4 ? 1 : data._dataSources.Rank_Player_SharingCount;
+		}
+		//食べた重さがMaxになった
+		else if (type == EnemyDeathCollectionType.ENENT_ACTION_4) {
+			data._dataSources.Rank_Player_OverFlow_Weight++;
+			data._dataSources.Rank_Player_OverFlow_Weight = data._dataSources.Rank_Player_OverFlow_Weight > 4 ? 1 : data._dataSources.Rank_Player_OverFlow_Weight;
+		}
+	}
+
+	/// <summary>
+	/// Matches on Id only and scans the whole list.
+	/// </summary>
+	public bool IsContantItem(GameData.SuddenDeathCollection _suddenDeathCollection) {
+		bool isContant = false;
+		foreach (GameData.SuddenDeathCollection item in GameData.Instance._dataSources.Lst_SuddenDeathCollection) {
+			if (item.Id == _suddenDeathCollection.Id) {
+				isContant = true;
+			}
+		}
+		return isContant;
+	}
+
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Implementers must handle both the win and the lose outcome.
+/// </summary>
+public interface IGameWinLose
+{
+    void OnGameWin();
+    void OnGameLose();
+}

@@ -1,0 +1,14 @@
+namespace Newtonsoft.Json
+{
+    /// <summary>
+    /// LineNumber and LinePosition mean something only when HasLineInfo returns true.
+    /// </summary>
+    public interface IJsonLineInfo
+    {
+        bool HasLineInfo();
+
+        int LineNumber { get; }
+
+        int LinePosition { get; }
+    }
+}

@@ -1,0 +1,8 @@
+#if !NET20 || UNITY3D || UNITY_5 || UNITY_5_3_OR_NEWER
+using System.Collections.Concurrent;
+#endif
+
+namespace Newtonsoft.Json.Serialization
+{
+    public delegate object ObjectConstructor<T>(params object[] args);
+}

@@ -1,0 +1,7 @@
+namespace Newtonsoft.Json.Utilities
+{
+    /// <summary>
+    /// Creates an object without taking any arguments.
+    /// </summary>
+    public delegate object ObjectFactory();
+}
