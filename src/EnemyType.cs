@@ -15,4 +15,5 @@ public enum EnemyType
     ENEMY_10,
     ENEMY_11,
     ENEMY_12,
+    NORMAL = ENEMY_1,
 }

@@ -2,10 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-public enum PlayerAnimationType
-{
-    JUMP,EAT,NONE
-}
 /// <summary>
 /// Plays frame-by-frame sprite loops picked by `animator` every frame. Sprite sets are indexed by
 /// Level-1, so the list needs one entry for every level starting at 1.

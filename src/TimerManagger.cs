@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TigerForge;
 using UnityEngine;
 using UnityEngine.UI;
 /// <summary>
@@ -10,7 +9,7 @@ public class TimerManagger : MonoBehaviour
 {
     Dictionary<string, TimerPauseAndResume> dic_TimerPauseAndResumes;
 
-    public void CreateTimer(string[] keys)
+    public void CreateTimer(params string[] keys)
     {
         Initialize(keys);
 

@@ -1,4 +1,3 @@
-using BayatGames.SaveGameFree.Examples;
 using System;
 using System.Collections;
 using System.Collections.Generic;
