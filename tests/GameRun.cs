@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game through the start program's own code, in a clean engine with its own save
+/// folder, and runs typed commands, returning what they printed.
+/// </summary>
+public static class GameRun
+{
+    public static string Folder { get; private set; }
+
+    // A clean engine and save folder; the game's static events are cleared as a new process has them.
+    public static void Reset(string folder = null)
+    {
+        Folder = folder ?? Path.Combine(Path.GetTempPath(), "yu-tests", Guid.NewGuid().ToString("N"));
+        Engine.Reset(Folder);
+        foreach (Type type in typeof(GameSystem).Assembly.GetTypes().Concat(typeof(Engine).Assembly.GetTypes()))
+            foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.IsLiteral && !f.IsInitOnly) f.SetValue(null, null);
+    }
+
+    public static string Start(string folder = null)
+    {
+        Reset(folder);
+        return Capture(Program.Boot);
+    }
+
+    // A started game past the story, in the play scene, with the tutorial closed.
+    public static void Playing()
+    {
+        Start();
+        Run("wait 3.1", "click StoryBoard Skipe", "wait 1", "close Canvas/Tutorial");
+    }
+
+    public static string Run(params string[] commands) => Capture(() =>
+    {
+        foreach (string c in commands) Program.Execute(c);
+    });
+
+    public static string Capture(Action action)
+    {
+        TextWriter old = Console.Out;
+        var writer = new StringWriter();
+        Console.SetOut(writer);
+        try { action(); }
+        finally { Console.SetOut(old); }
+        return writer.ToString();
+    }
+
+    public static string Show() => Run("show");
+
+    public static GameData.DataSources Data => GameData.Instance._dataSources;
+}
