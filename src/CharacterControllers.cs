@@ -270,7 +270,11 @@ public class CharacterControllers : MonoBehaviour
 
 	public void ClearEnemyFoodEvent()
 	{
-
-			
+		_lst_Enemy_Target.Clear ();
+		foreach (EnemyBase _enemy in _enemySpawn._lst_enemys.ToList ()) {
+			_enemySpawn.RemoveEnemy (_enemy);
+			_enemy.gameObject.SetActive (false);
+			Destroy (_enemy.gameObject);
+		}
 	}
 }

@@ -131,8 +131,11 @@ public class GameSystem : MonoBehaviour
 	{
 		var _dialog = NativeDialog.DialogManager.Instance;
 		_dialog.SetLabel ("OK", "Cancel", "Cancel");
-		// The callback is empty, so neither choice changes anything.
+		// OK quits the application; Cancel leaves the game as it is.
 		_dialog.ShowSelectDialog ("YuSurvive", "Are you sure to Exit ?", (isok) => {
+			if (isok) {
+				Application.Quit ();
+			}
 		});
 	}
 

@@ -317,7 +317,7 @@ public class PlayerBase : MonoBehaviour
         {
             RotateLeft();
         }
-        else if (_playerTurn == PlayerTurn.TURNLEFT)
+        else if (_playerTurn == PlayerTurn.TURNRIGHT)
         {
             RotateRight();
         }

@@ -56,4 +56,18 @@ public static class GameRun
     public static string Show() => Run("show");
 
     public static GameData.DataSources Data => GameData.Instance._dataSources;
+
+    public static T Find<T>(string path) => Engine.FindPath(path).GetComponent<T>();
+
+    public static string Text(string path) => Find<UnityEngine.UI.Text>(path).text;
+
+    public static bool Active(string path) => Engine.FindPath(path)?.activeInHierarchy == true;
+
+    public static int Foods => SystemManager.Instance._enemySpawn._lst_enemys.Count;
+
+    // Reads each line of a typing dialog to its end, tapping METHOD after every line.
+    public static void Read(string path, string method, int taps)
+    {
+        for (int i = 0; i < taps; i++) Run("wait 1", "click " + path + " " + method);
+    }
 }
