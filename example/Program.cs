@@ -8,18 +8,19 @@ using UnityEngine.UI;
 
 public static class Program
 {
-    public static void Main()
+    public static void Main(string[] args)
     {
-        Boot();
+        Boot(args.Length > 0 ? args[0] : "Loading");
         string line;
         while ((line = Console.ReadLine()) != null && Execute(line)) { }
         PlayerPrefs.Save();
     }
 
-    public static void Boot()
+    // The first scene is "Loading", as in the game; "Test" opens the debug timer scene instead.
+    public static void Boot(string firstScene = "Loading")
     {
         Scenes.Register();
-        Engine.LoadScene("Loading");
+        Engine.LoadScene(firstScene);
     }
 
     // Runs one command; false once the game should end.

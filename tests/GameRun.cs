@@ -25,10 +25,10 @@ public static class GameRun
                 if (typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.IsLiteral && !f.IsInitOnly) f.SetValue(null, null);
     }
 
-    public static string Start(string folder = null)
+    public static string Start(string folder = null, string firstScene = "Loading")
     {
         Reset(folder);
-        return Capture(Program.Boot);
+        return Capture(() => Program.Boot(firstScene));
     }
 
     // A started game past the story, in the play scene, with the tutorial closed.
