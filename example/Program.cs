@@ -34,6 +34,11 @@ public static class Program
             case "click" when words.Length >= 3:
                 GameObject target = Find(arg);
                 if (target == null) return true;
+                if (!target.activeInHierarchy)
+                {
+                    Console.WriteLine("not on screen: " + arg);
+                    return true;
+                }
                 object value = null;
                 if (words.Length > 3)
                 {
@@ -42,7 +47,8 @@ public static class Program
                     else return true;
                 }
                 Input.mousePosition = target.transform.position;
-                target.SendMessage(words[2], value);
+                ButtonLink link = target.GetComponent<ButtonLink>();
+                (link != null && link.method == words[2] ? link.target.gameObject : target).SendMessage(words[2], value);
                 Engine.Frame();
                 break;
             case "open":
@@ -100,4 +106,11 @@ public static class Program
     }
 
     static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+}
+
+// A scene button whose click calls a method on another object, as a Unity Button's onClick does.
+public class ButtonLink : MonoBehaviour
+{
+    public Component target;
+    public string method;
 }

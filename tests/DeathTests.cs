@@ -63,7 +63,7 @@ public class DeathTests
         Assert.Contains("Canvas/EventReader/DeathPanel/Bonus/EnduranceUp/PerTo: 75%", screen);
         Assert.Contains("Canvas/EventReader/DeathPanel/Bonus/NewDeathPattern/To: 15%", screen);
 
-        GameRun.Run("click Canvas/Adventure/Event NewGame");
+        GameRun.Run("click Canvas/EventReader/DeathPanel/NewGame NewGame");
         Assert.Equal("StoryBoard", Engine.ActiveScene);
         Assert.Equal(110, GameRun.Data.PowerPoint);
         Assert.Equal(2, GameRun.Data.Rank);
