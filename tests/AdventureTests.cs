@@ -4,8 +4,6 @@ using Xunit;
 
 public class AdventureTests
 {
-    static string Go() => GameRun.Run("click Canvas/Footer ClickOnAdventure", "open Canvas/Adventure/Event", "click Canvas/Adventure/Event GoAdventure");
-
     [Fact]
     public void WonAdventureSpendsOneClearsFoodAndSlidesTheWeightIn()
     {
@@ -14,7 +12,7 @@ public class AdventureTests
         GameRun.Data.Kg = 5f;
         GameSystem.Instance.per_Adventure[0] = 100f;
         PlayerPrefs.SetInt("pdc", 2);
-        Go();
+        GameRun.GoAdventure();
         Assert.Equal(2, GameRun.Data.AdventureCount);
         Assert.Equal(0, GameRun.Foods);
         Assert.Equal("100%", GameRun.Text("Canvas/Adventure/Event/Percentage"));

@@ -54,7 +54,7 @@ public class DeathTests
     {
         GameRun.Playing();
         GameSystem.Instance.per_Adventure[0] = 0f;
-        GameRun.Run("click Canvas/Footer ClickOnAdventure", "open Canvas/Adventure/Event", "click Canvas/Adventure/Event GoAdventure");
+        GameRun.GoAdventure();
         GameRun.Read("Canvas/EventReader", "Read", 3);
         string screen = GameRun.Run("open Canvas/EventReader/DeathPanel/Bonus", "show");
         Assert.Contains("Canvas/EventReader/DeathPanel/Title: Adventure death 1", screen);
@@ -82,7 +82,7 @@ public class DeathTests
         GameRun.Data.Rank = 7;
         GameRun.Data.Rank_Enemy_Adventure = 4;
         GameSystem.Instance.per_Adventure[3] = 0f;
-        GameRun.Run("click Canvas/Footer ClickOnAdventure", "open Canvas/Adventure/Event", "click Canvas/Adventure/Event GoAdventure");
+        GameRun.GoAdventure();
         GameRun.Read("Canvas/EventReader", "Read", 3);
         GameRun.Run("open Canvas/EventReader/DeathPanel/Bonus");
         Assert.Equal("50%", GameRun.Text("Canvas/EventReader/DeathPanel/Bonus/EnduranceUp/PerTo"));

@@ -65,6 +65,9 @@ public static class GameRun
 
     public static int Foods => SystemManager.Instance._enemySpawn._lst_enemys.Count;
 
+    // Opens the adventure window and its event, then goes.
+    public static string GoAdventure() => Run("click Canvas/Footer ClickOnAdventure", "open Canvas/Adventure/Event", "click Canvas/Adventure/Event GoAdventure");
+
     // Reads each line of a typing dialog to its end, tapping METHOD after every line.
     public static void Read(string path, string method, int taps)
     {

@@ -7,6 +7,16 @@ using Xunit;
 
 public class RulesTests
 {
+    // The bytes wrapped in the header of an old save: a serialized byte array.
+    static byte[] OldSave(byte[] body)
+    {
+        var header = new byte[27];
+        header[17] = 15;
+        header[26] = 2;
+        BitConverter.GetBytes(body.Length).CopyTo(header, 22);
+        return header.Concat(body).ToArray();
+    }
+
     [Fact]
     public void BinaryDataHelperRoundTripsAndUnwrapsOldHeaderSaves()
     {
@@ -16,11 +26,7 @@ public class RulesTests
         Assert.Equal("{\"Kg\":2.5}", BinaryDataHelper.LoadFromBinaryToString(path));
 
         byte[] body = Encoding.ASCII.GetBytes("{\"Kg\":3.5}");
-        var header = new byte[27];
-        header[17] = 15;
-        header[26] = 2;
-        BitConverter.GetBytes(body.Length).CopyTo(header, 22);
-        File.WriteAllBytes(path, header.Concat(body).ToArray());
+        File.WriteAllBytes(path, OldSave(body));
         Assert.Equal("{\"Kg\":3.5}", BinaryDataHelper.LoadFromBinaryToString(path));
 
         Assert.Equal(string.Empty, BinaryDataHelper.LoadFromBinaryToString(path + "-missing"));
@@ -143,11 +149,7 @@ public class RulesTests
     {
         GameRun.Reset();
         byte[] body = Encoding.ASCII.GetBytes("{\"Kg\":0.5,\"PowerPoint\":42,\"Lst_NewFoodID\":[1],\"Lst_NewAdventure\":[1],\"Lst_SuddenSizeUnlock\":[1],\"Lst_SuddenDeathCollection\":[],\"Dic_PlayerRankDatas\":{},\"Rank_Player_Over_Touch\":1,\"Rank_Enemy_Adventure\":1}");
-        var header = new byte[27];
-        header[17] = 15;
-        header[26] = 2;
-        BitConverter.GetBytes(body.Length).CopyTo(header, 22);
-        File.WriteAllBytes(Path.Combine(Application.persistentDataPath, "data"), header.Concat(body).ToArray());
+        File.WriteAllBytes(Path.Combine(Application.persistentDataPath, "data"), OldSave(body));
         PlayerPrefs.SetInt("Init", 1);
         PlayerPrefs.Save();
         GameRun.Start(GameRun.Folder);
