@@ -22,6 +22,10 @@ public class DLCancelAdventure : MonoBehaviour
         this.gameObject.SetActive(false);
         dlAdventureEvent.gameObject.SetActive(false);
         adventureTimer.gameObject.SetActive(false);
+        if (GameData.Instance._dataSources.AdventureCount >= 3)
+        {
+            GameSystem.Instance.timerAdventure.timeSaver.Save();
+        }
         GameData.Instance._dataSources.AdventureCount--;
         SystemManager.Instance._charecterControllers._player.isMoving = false;
         SystemManager.Instance._footerEventButton.CloseDialogAdventure();

@@ -66,6 +66,7 @@ public class DLPlayerUpLevel : MonoBehaviour
             OnReadCompleted = new Action(() =>
             {
                 Debug.Log("death");
+                this.gameObject.SetActive(false);
                 onDeath?.Invoke();
 
             });

@@ -59,6 +59,7 @@ public class ItemFoodCount : MonoBehaviour
         GameData.Instance._dataSources.PowerPoint -= foodCountData.MPUnlock;
         // Unlocks exactly one level per confirm; the parent list then recomputes every item.
         GameData.Instance._dataSources.FoodCount += 1;
+        GameData.Instance.SaveData();
         dlFoodCount.CheckUnlock();
         audio_manager.Instance.SystemSE();
     }

@@ -67,6 +67,7 @@ public class ItemNewAdventure : MonoBehaviour
 
         //check new enemy in adventure
         GameData.Instance._dataSources.Rank_Enemy_Adventure = 1;
+        GameData.Instance.SaveData();
 
         //play audio system
         audio_manager.Instance.SystemSE();

@@ -59,6 +59,7 @@ public class ItemNewFood : MonoBehaviour
             GameData.Instance._dataSources.Lst_NewFoodID = GameData.Instance._dataSources.Lst_NewFoodID.OrderBy(e => e).ToList();
         }
 
+        GameData.Instance.SaveData();
         dlNewFood.CheckUnlock();
         audio_manager.Instance.SystemSE();
     }

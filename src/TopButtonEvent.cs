@@ -24,8 +24,7 @@ public class TopButtonEvent : MonoBehaviour {
         audio_manager.Instance.SystemSE();
         // The count rises on every press, and the screenshot is skipped once it reaches
         // sharingCountTarget.
-        GameSystem.Instance.SharingCount++;
-        if(GameSystem.Instance.SharingCount < GameSystem.Instance.sharingCountTarget){
+        if(++GameSystem.Instance.SharingCount < GameSystem.Instance.sharingCountTarget){
             try_tweet();
         }
     }

@@ -285,8 +285,8 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
         public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Pause() => isPlaying = false;
+        public void Play() { isPlaying = true; Debug.Log("Audio: play " + clip?.name); }
+        public void Pause() { isPlaying = false; Debug.Log("Audio: pause " + clip?.name); }
     }
 
     public enum Space { World, Self }

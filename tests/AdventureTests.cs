@@ -41,6 +41,7 @@ public class AdventureTests
         GameRun.Run("open Canvas/Adventure/CancelQuestion", "click Canvas/Adventure/CancelQuestion EventYes");
         Assert.False(GameRun.Active("Canvas/Adventure"));
         Assert.Equal(2, GameRun.Data.AdventureCount);
+        Assert.True(PlayerPrefs.HasKey(GameSystem.Instance.timer_adventure_key));
         Assert.True(GameSystem.Instance.timerAdventure.isTimerRuning);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal("2", GameRun.Text("Canvas/Footer/AdventureBadge/Count"));

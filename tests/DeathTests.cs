@@ -15,6 +15,7 @@ public class DeathTests
         Assert.True(GameRun.Active("Canvas/EventReader/DeathPanel"));
         Assert.Equal("Over-touch", Title);
         Assert.Contains(GameRun.Data.Lst_SuddenDeathCollection, c => c.Id == 22);
+        Assert.Contains("android.intent.extra.TEXT=My creature met a sudden death: Over-touch", GameRun.Run("click Canvas/EventReader/DeathPanel ScreenShotShare"));
     }
 
     [Fact]
@@ -99,6 +100,7 @@ public class DeathTests
         GameRun.Run("click Canvas/TopButtons Twitter");
         Assert.True(GameRun.Active("Canvas/EventReader/DeathPanel"));
         Assert.Equal("Sharing", Title);
+        Assert.False(GameRun.Active("Canvas/SharePanel"));
         Assert.Equal(0, GameSystem.Instance.SharingCount);
     }
 }

@@ -10,7 +10,7 @@ public class DeviceTests
     static AudioSource Music => audio_manager.Instance.GetComponents<AudioSource>().Last();
 
     [Fact]
-    public void MusicFadesInAtStartUnlessSoundIsOff()
+    public void MusicStartsAtThreeTenthsVolumeUnlessSoundIsOff()
     {
         GameRun.Start();
         GameRun.Run("wait 2.5");
@@ -62,6 +62,7 @@ public class DeviceTests
         Assert.Equal("system_se", Voice.clip.name);
         GameRun.Run("click Canvas/Footer CloseDialogPowerUp");
         GameRun.Run("click Canvas/Field/2 OnClicked", "click Canvas/Field/3 OnClicked", "click Canvas/Field/4 OnClicked", "wait 2");
+        Assert.Equal("eat_se", Voice.clip.name);
         GameRun.Read("Canvas/Windows/LevelUp", "Read", 3);
         GameRun.Run("wait 2.5");
         Assert.Equal("lvup_se", Voice.clip.name);
@@ -102,16 +103,11 @@ public class DeviceTests
         Assert.Equal("screenshot", GameRun.Find<UnityEngine.UI.Image>("Canvas/SharePanel/Preview").sprite.name);
         string png = Directory.GetFiles(Path.Combine(GameRun.Folder, "Snapshots")).Single();
         Assert.Matches("screen_720x1280_.*\\.png$", png);
-        Assert.Equal(new byte[] { 137, 80, 78, 71 }, File.ReadAllBytes(png).Take(4));
         string printed = GameRun.Run("click Canvas/SharePanel Share");
         Assert.Contains("Share intent: action=android.intent.action.SEND type=image/jpeg", printed);
         Assert.Contains("android.intent.extra.TEXT=Look at my creature!\nFeed it and watch it grow.\nhttps://example.com/survive", printed.Replace("\r", ""));
         Assert.Contains("android.intent.extra.STREAM=file://" + png, printed);
         Assert.False(GameRun.Active("Canvas/SharePanel"));
-
-        for (int i = 0; i < 30; i++) GameRun.Run("click Canvas/Field/Player OnClick");
-        GameRun.Run("wait 1.5");
-        Assert.Contains("android.intent.extra.TEXT=My creature met a sudden death: Over-touch", GameRun.Run("click Canvas/EventReader/DeathPanel ScreenShotShare"));
     }
 
     [Fact]

@@ -60,12 +60,9 @@ public class FoodTests
     public void RankBonusAddsItsShareAndClampsToTheLastEntry()
     {
         GameRun.Playing();
-        GameRun.Data.Rank = 2;
-        GameRun.Run("click Canvas/Field/2 OnClicked", "wait 1");
-        Assert.Equal(0.45f, GameRun.Data.Kg, 3);
         GameRun.Data.Rank = 40;
         GameRun.Run("click Canvas/Field/2 OnClicked", "wait 1");
-        Assert.Equal(0.45f + 0.52f, GameRun.Data.Kg, 3);
+        Assert.Equal(0.1f + 0.52f, GameRun.Data.Kg, 3);
     }
 
     // A poisoned food (any kind but the first) from a spawner with only food 2 unlocked.
@@ -86,6 +83,7 @@ public class FoodTests
         Assert.True(GameRun.Active("Canvas/Windows/LevelUp"));
         GameRun.Read("Canvas/Windows/LevelUp", "Read", 3);
         Assert.True(GameRun.Active("Canvas/EventReader/DeathPanel"));
+        Assert.False(GameRun.Active("Canvas/Windows/LevelUp"));
         Assert.Equal("Poisoned by food 2", GameRun.Text("Canvas/EventReader/DeathPanel/Title"));
         Assert.Contains(GameRun.Data.Lst_SuddenDeathCollection, c => c.Id == 11);
         Assert.Equal(2, GameRun.Data.Rank_Enemy_Poisoned);

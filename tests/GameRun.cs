@@ -20,6 +20,9 @@ public static class GameRun
     {
         Folder = folder ?? Path.Combine(Path.GetTempPath(), "yu-tests", Guid.NewGuid().ToString("N"));
         Engine.Reset(Folder);
+        // Food lands at random places, and one tap takes every food under it: a fixed seed keeps
+        // the tests' foods apart.
+        UnityEngine.Random.InitState(0);
         foreach (Type type in typeof(GameSystem).Assembly.GetTypes().Concat(typeof(Engine).Assembly.GetTypes()))
             foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                 if (typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.IsLiteral && !f.IsInitOnly) f.SetValue(null, null);

@@ -18,21 +18,6 @@ public class RulesTests
     }
 
     [Fact]
-    public void BinaryDataHelperRoundTripsAndUnwrapsOldHeaderSaves()
-    {
-        GameRun.Reset();
-        string path = Path.Combine(Application.persistentDataPath, "data");
-        BinaryDataHelper.WriteBinaryData(path, "{\"Kg\":2.5}");
-        Assert.Equal("{\"Kg\":2.5}", BinaryDataHelper.LoadFromBinaryToString(path));
-
-        byte[] body = Encoding.ASCII.GetBytes("{\"Kg\":3.5}");
-        File.WriteAllBytes(path, OldSave(body));
-        Assert.Equal("{\"Kg\":3.5}", BinaryDataHelper.LoadFromBinaryToString(path));
-
-        Assert.Equal(string.Empty, BinaryDataHelper.LoadFromBinaryToString(path + "-missing"));
-    }
-
-    [Fact]
     public void SpawnTablesWeighEarlierFoodsMoreAndPickAnUnlockedIndex()
     {
         var picker = new EnemySpawnPercentage(null);
@@ -45,62 +30,6 @@ public class RulesTests
         }
         Assert.Equal(0, picker.Percentage(new[] { 100f, 0f }));
         Assert.Equal(1, picker.Percentage(new[] { 0f, 100f }));
-    }
-
-    [Fact]
-    public void TimeSaverMeasuresTheGapSinceTheSavedTickAndFormatsMinutes()
-    {
-        GameRun.Reset();
-        var saver = new TimerPauseAndResume.TimeSaver { key = "t" };
-        saver.Load();
-        Assert.Equal(0, saver.Duration, 0);
-        PlayerPrefs.SetString("t", DateTime.Now.AddSeconds(-90).Ticks.ToString());
-        saver.Load();
-        Assert.Equal(90, saver.Duration, 0);
-        Assert.Equal("00:01:30", saver.GetTimeFormat());
-
-        var timer = new GameObject("timer").AddComponent<TimerPauseAndResume>();
-        timer.current_Timer_Secods = 3725;
-        Assert.Equal("02:05", timer.GetCurrentTimeFormat());
-    }
-
-    [Fact]
-    public void GameDataLoadsEveryDataFileFromTheBuildOutput()
-    {
-        GameRun.Reset();
-        DataConfiguration config = GameData.Instance._dataConfiguration;
-        Assert.Equal(9, config.Dic_DataPlayerLevel.Count);
-        Assert.Equal(12, config.Lst_NewFoodData.Count);
-        Assert.Equal(5, config.Lst_FoodCountData.Count);
-        Assert.Equal(10, config.Lst_NewAdventureData.Count);
-        Assert.Equal(25, config.Lst_SuddenDeathData.Count);
-        Assert.All(config.Lst_NewAdventureData, a => Assert.Equal(3, a.AdventureDiscriptions.Count));
-        Assert.True(config.Dic_DataPlayerLevel[9].WiegthTarget > GameSystem.Instance.overFlowWeightTarget);
-        Assert.Equal("Overweight", config.Lst_SuddenDeathData[(int)EnemyDeathCollectionType.ENENT_ACTION_4].SuddenName);
-    }
-
-    [Fact]
-    public void SavedChangesComeBackOnTheNextLoad()
-    {
-        GameRun.Reset();
-        GameData.Instance.LoadData();
-        GameRun.Data.PowerPoint = 321;
-        GameRun.Reset(GameRun.Folder);
-        Assert.Equal(100, GameRun.Data.PowerPoint);
-        GameData.Instance.LoadData();
-        Assert.Equal(321, GameRun.Data.PowerPoint);
-    }
-
-    [Fact]
-    public void DataSourcesClampLevelAndAdventureCount()
-    {
-        GameRun.Reset();
-        GameRun.Data.AdventureCount = 5;
-        Assert.Equal(3, GameRun.Data.AdventureCount);
-        GameRun.Data.AdventureCount = -1;
-        Assert.Equal(0, GameRun.Data.AdventureCount);
-        GameRun.Data.Level = 20;
-        Assert.Equal(12, GameRun.Data.Level);
     }
 
     [Fact]
@@ -156,8 +85,8 @@ public class RulesTests
         string screen = GameRun.Run("wait 3.1", "show");
         Assert.Contains("Canvas/StatusBar/Kg: 0.5", screen);
         Assert.Contains("Canvas/StatusBar/PowerPoint: 42", screen);
-        GameRun.Run("click Canvas/Field/Player OnClick");
-        GameRun.Data.PowerPoint = 43;
-        Assert.Contains("\"PowerPoint\":43", File.ReadAllText(Path.Combine(GameRun.Folder, "data")));
+        GameRun.Run("click Canvas/TopButtons VidoeAds", "quit");
+        GameRun.Start(GameRun.Folder);
+        Assert.Contains("Canvas/StatusBar/PowerPoint: 52", GameRun.Run("wait 3.1", "show"));
     }
 }

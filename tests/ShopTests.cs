@@ -32,6 +32,11 @@ public class ShopTests
 
         GameRun.Run("click Canvas/Footer CloseDialogPowerUp", "wait 40");
         Assert.Equal(8, GameRun.Foods);
+
+        GameRun.Start(GameRun.Folder);
+        Assert.Equal(new[] { 1, 2 }, GameRun.Data.Lst_NewFoodID);
+        Assert.Equal(2, GameRun.Data.FoodCount);
+        Assert.Equal(new[] { 1, 2 }, GameRun.Data.Lst_NewAdventure);
     }
 
     [Fact]
