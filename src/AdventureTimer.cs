@@ -86,9 +86,9 @@ public class AdventureTimer : MonoBehaviour {
 
 	void OnStartTimer(TimerPauseAndResume _timer) {
 		if(GameData.Instance._dataSources.AdventureCount < 3) {
-			// Only updates when this timer uses the adventure key, so other timers' events are
-			// ignored.
-			if(timerPauseAndResume.timeSaver.key == GameSystem.Instance.timer_adventure_key) {
+			// Only updates when the sending timer uses the adventure key, so other timers' events
+			// are ignored.
+			if(_timer.timeSaver.key == GameSystem.Instance.timer_adventure_key) {
 				_text_recovery.text = _timer.GetCurrentTimeFormat();
 			}
 		}else{
@@ -97,7 +97,7 @@ public class AdventureTimer : MonoBehaviour {
 	}
 
 	void OnTimer(TimerPauseAndResume _timer) {
-		if(timerPauseAndResume.timeSaver.key == GameSystem.Instance.timer_adventure_key) {
+		if(_timer.timeSaver.key == GameSystem.Instance.timer_adventure_key) {
 			_text_recovery.text = _timer.GetCurrentTimeFormat();
 		}
 	}

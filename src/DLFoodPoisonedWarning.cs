@@ -96,12 +96,12 @@ public class DLFoodPoisonedWarning : MonoBehaviour
             // Here index is the next line to type, raised when typing starts.
             if (index < st.Length)
             {
-                // A tap during typing stops it and clears the text, since text_add is still empty
-                // here.
+                // A tap during typing stops it and shows the whole line; index was already raised,
+                // so that line is index - 1.
                 if (isReading)
                 {
                     StopCoroutineReadText();
-                    read_text.text = text_add;
+                    read_text.text = st[index - 1];
                 }
                 else
                 {

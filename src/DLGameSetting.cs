@@ -55,8 +55,12 @@ public class DLGameSetting : MonoBehaviour
     {
         button.AnimationBobblePlay(() =>
         {
-            // Opens the Android rating link on every platform; rate_IOS_url is not read here.
+            // Opens the iOS rating link in an iOS build, else the Android one.
+#if UNITY_IOS
+            string url = rate_IOS_url;
+#else
             string url = rate_Andriod_url;
+#endif
             Application.OpenURL(url);
         });
     }

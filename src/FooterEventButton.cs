@@ -14,8 +14,7 @@ public class FooterEventButton : MonoBehaviour {
 	private TimerPauseAndResume timerAdventure;
 
 	void Awake() {
-		// Subscribed in Awake but removed in OnDisable, so after a disable and enable these timer
-		// handlers stay unsubscribed.
+		// Subscribed in Awake and removed in OnDestroy, so they stay while the footer is disabled.
 		TimerPauseAndResume.OnStartTimer += OnStartTimer;
 		TimerPauseAndResume.OnTimer += OnTimer;
 		TimerPauseAndResume.OnTimerFull += OnTimerFull;
@@ -43,17 +42,19 @@ public class FooterEventButton : MonoBehaviour {
 	}
 
 	void OnDisable(){
+		GameData.OnMinusAdventureCount -= OnMinusAdventureCount;
+	}
+
+	void OnDestroy(){
 		TimerPauseAndResume.OnStartTimer -= OnStartTimer;
 		TimerPauseAndResume.OnTimer -= OnTimer;
 		TimerPauseAndResume.OnTimerFull -= OnTimerFull;
 		TimerPauseAndResume.OnFullPerItem -= OnFullPerItem;
-		GameData.OnMinusAdventureCount -= OnMinusAdventureCount;
 	}
 
 	void OnStartTimer(TimerPauseAndResume _timer){
-		// Reacts only when timerAdventure is the adventure timer; the _timer argument is not
-		// checked.
-		if (timerAdventure.timeSaver.key == GameSystem.Instance.timer_adventure_key) {
+		// Reacts only when the sending timer is the adventure timer.
+		if (_timer.timeSaver.key == GameSystem.Instance.timer_adventure_key) {
 
 			timerAdventure.Initialize ();
 		}

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Wraps the platform sharer; the constructor always picks the Android one.
+/// Wraps the platform sharer; the constructor picks the iOS one in an iOS build, else the Android
+/// one.
 /// </summary>
 public class NativeShare{
 	public INativeShare share;
@@ -18,7 +19,11 @@ public class NativeShare{
 	public NativeShare(UnityScreenShot _unityScreenShot)
 	{
 		unityScreenShot = _unityScreenShot;
+#if UNITY_IOS
+		SetObjectIOS ();
+#else
 		SetObjectAndroid ();
+#endif
 	}
 
 

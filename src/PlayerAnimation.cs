@@ -13,6 +13,7 @@ public class PlayerAnimation : MonoBehaviour
     public List<AnimationSprite> lst_animationSpirte;
     public bool isPlaying = false;
     public bool isStop = false;
+    Coroutine _coroutine_jump, _coroutine_eat;
     [System.Serializable]
     public class AnimationSprite
     {
@@ -42,13 +43,15 @@ public class PlayerAnimation : MonoBehaviour
         {
             return;
         }
-        StopCoroutine("IEPlayEat");
-        StartCoroutine(IEPlayJump(_player_sprite, lst_animationSpirte[GameData.Instance._dataSources.Level-1]._sprite_animation_jump));
+        if (_coroutine_eat != null) StopCoroutine(_coroutine_eat);
+        _coroutine_jump = StartCoroutine(IEPlayJump(_player_sprite, lst_animationSpirte[GameData.Instance._dataSources.Level-1]._sprite_animation_jump));
     }
     public void Eat()
     {
-        StopCoroutine("IEPlayJump");
-        StartCoroutine(IEPlayEat(_player_sprite, lst_animationSpirte[GameData.Instance._dataSources.Level-1]._sprite_animation_eat));
+        // The stopped jump cycle never clears isPlaying itself.
+        if (_coroutine_jump != null) StopCoroutine(_coroutine_jump);
+        isPlaying = false;
+        _coroutine_eat = StartCoroutine(IEPlayEat(_player_sprite, lst_animationSpirte[GameData.Instance._dataSources.Level-1]._sprite_animation_eat));
     }
 
 
@@ -91,6 +94,8 @@ public class PlayerAnimation : MonoBehaviour
             }
             else if(animator == PlayerAnimationType.EAT)
             {
+                // Cleared so the eat starts once; IEPlayEat sets JUMP when it ends.
+                animator = PlayerAnimationType.NONE;
                 Eat();
             }
         }

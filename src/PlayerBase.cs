@@ -124,6 +124,7 @@ public class PlayerBase : MonoBehaviour
 
     /// <summary>
     /// Cancelling the running tween and resetting scale first keeps rapid taps from compounding.
+    /// A cancelled BoundAddMoreWeight never completes, so isBounding is cleared here.
     /// The sprite grows to 1.3 over 0.1 s, then springs back over 0.3 s starting at 0.09 s.
     /// </summary>
     public virtual void Bound()
@@ -131,6 +132,7 @@ public class PlayerBase : MonoBehaviour
         if (LeanTween.isTweening(_player_sprite.gameObject))
         {
             LeanTween.cancel(_player_sprite.gameObject);
+            isBounding = false;
         }
         _player_sprite.transform.localScale = Vector3.one;
         Vector3 scaletemp = Vector3.one + new Vector3(0.3f, 0.3f, 0);

@@ -22,17 +22,16 @@ public class PlayerDeathDetail : MonoBehaviour
     [Multiline] public string shareMessage = string.Empty;
     [Multiline] public string url = string.Empty;
     /// <summary>
-    /// These references are captured once in Awake and are not refreshed when the panel is enabled
-    /// again.
+    /// The player's level and the adventure are read again each time the panel is enabled.
     /// </summary>
     private void Awake()
     {
         _gameData = GameData.Instance;
-        _dataPlayerLevel = SystemManager.Instance._charecterControllers._player.dataPlayerLevel;
-        _newAdventureData = _gameData._dataConfiguration.Lst_NewAdventureData[GameSystem.Instance.current_index_adventure];
     }
     private void OnEnable()
     {
+        _dataPlayerLevel = SystemManager.Instance._charecterControllers._player.dataPlayerLevel;
+        _newAdventureData = _gameData._dataConfiguration.Lst_NewAdventureData[GameSystem.Instance.current_index_adventure];
         SuddenDeathData suddenDeathData = null;
         Sprite _profile = null;
         // The death-type enum value is an index into Lst_SuddenDeathData. The sprite list is

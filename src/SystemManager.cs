@@ -97,7 +97,7 @@ public class SystemManager : AbSystemManager {
 
       float percentData = currentPercent <= datPercent.Length ? datPercent[currentPercent - 1] : datPercent[datPercent.Length - 1];
 
-      // Two weights are passed, death percent and survival percent, so they always sum to 100.
+      // Two weights are passed, survival percent and death percent, so they always sum to 100.
       float[] percentRate = new float[]{percentData,100f - percentData};
       int isSucess = Helper.GetPercentage(percentRate);
       // Death happens only when the picker returns index 1 and the share count has reached the

@@ -16,17 +16,26 @@ public class Test : MonoBehaviour {
 		TimerPauseAndResume.OnFullPerItem += OnFullPerItem;
 		Debug.Log("duration : " + time.timeSaver.Duration);
 
-		// Each full minute elapsed adds one adventure, and the leftover seconds are kept. For
-		// example, 150 s adds 2 and keeps 30 s. Hours are ignored by TimeSpan.Minutes.
+		// Each full minute elapsed adds one adventure, and the leftover seconds are kept, in
+		// Duration and in the saved start. For example, 150 s adds 2 and keeps 30 s. Hours are
+		// ignored by TimeSpan.Minutes.
 		System.TimeSpan t = System.TimeSpan.FromSeconds(time.timeSaver.Duration);
 		if(t.Minutes > 0) {
 			GameData.Instance._dataSources.AdventureCount += t.Minutes;
 			time.timeSaver.Duration = t.Seconds;
+			PlayerPrefs.SetString(time.timeSaver.key, System.DateTime.Now.AddSeconds(-time.timeSaver.Duration).Ticks.ToString());
 		}
 
 		Debug.Log("PlayerPrefs.HasKey(time.timeSaver.key) : " + time.IsHasKey());
 
 		time.StartTimer();
+	}
+
+	void OnDestroy() {
+		TimerPauseAndResume.OnStartTimer -= OnStartTimer;
+		TimerPauseAndResume.OnTimer -= OnTimer;
+		TimerPauseAndResume.OnTimerFull -= OnTimerFull;
+		TimerPauseAndResume.OnFullPerItem -= OnFullPerItem;
 	}
 
 	void OnStartTimer(TimerPauseAndResume _timerPauseAndResume) {

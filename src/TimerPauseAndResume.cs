@@ -79,12 +79,13 @@ public class TimerPauseAndResume : MonoBehaviour
         if (!isTimerRuning)
         {
             var currentTime = System.TimeSpan.FromSeconds(timeSaver.Duration);
-            // Each whole hour away grants one adventure and is taken out of Duration, so 9000 s
-            // away gives 2 adventures and leaves 1800 s.
+            // Each whole hour away grants one adventure and is taken out of Duration and out of
+            // the saved start, so 9000 s away gives 2 adventures and leaves 1800 s.
             if ((int)currentTime.TotalHours > 0)
             {
                 GameData.Instance._dataSources.AdventureCount += (int)currentTime.TotalHours;
                 timeSaver.Duration -= ((int)currentTime.TotalHours * 60 * 60);
+                PlayerPrefs.SetString(timeSaver.key, DateTime.Now.AddSeconds(-timeSaver.Duration).Ticks.ToString());
             }
         }
     }

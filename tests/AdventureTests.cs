@@ -63,6 +63,14 @@ public class AdventureTests
         Restart(1, TimeSpan.FromMinutes(125));
         Assert.Equal(3, GameRun.Data.AdventureCount);
         Assert.Equal("3", GameRun.Text("Canvas/Footer/AdventureBadge/Count"));
+
+        // The granted hour is not granted again by the next start.
+        Restart(0, TimeSpan.FromMinutes(90));
+        Assert.Equal(1, GameRun.Data.AdventureCount);
+        PlayerPrefs.Save();
+        GameRun.Start(GameRun.Folder);
+        GameRun.Run("wait 3.1");
+        Assert.Equal(1, GameRun.Data.AdventureCount);
     }
 
     [Fact]

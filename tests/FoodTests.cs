@@ -47,13 +47,30 @@ public class FoodTests
     public void EatingAddsTheFoodBonusAndShowsIt()
     {
         GameRun.Playing();
-        string screen = GameRun.Run("click Canvas/Field/2 OnClicked", "click Canvas/Field/3 OnClicked", "wait 0.3", "show");
+        // The player's frames, sampled each frame while it eats.
+        UnityEngine.UI.Image sprite = GameRun.Find<UnityEngine.UI.Image>("Canvas/Field/Player/Sprite");
+        string frames = "";
+        void Sample(float seconds)
+        {
+            for (float t = 0; t < seconds; t += 0.02f)
+            {
+                GameRun.Run("wait 0.02");
+                if (!frames.EndsWith(sprite.sprite.name)) frames += " " + sprite.sprite.name;
+            }
+        }
+        GameRun.Run("click Canvas/Field/2 OnClicked", "click Canvas/Field/3 OnClicked");
+        Sample(0.3f);
+        string screen = GameRun.Show();
         Assert.Contains("Canvas/BonusTexts/BonusText(Clone): +0.30kg", screen);
         Assert.Equal("eat_se", audio_manager.Instance.GetComponent<AudioSource>().clip.name);
-        screen = GameRun.Run("wait 1", "show");
+        Sample(1f);
+        screen = GameRun.Show();
         Assert.Equal(0.7f, GameRun.Data.Kg, 3);
         Assert.Contains("Canvas/StatusBar/Kg: 0.7", screen);
         Assert.Equal(0.666f, GameRun.Find<UnityEngine.UI.Image>("Canvas/StatusBar/KgBar").fillAmount, 2);
+        // One eat at a time, with the jump loop stopped while it runs and begun afresh after it.
+        Assert.Equal("player_1_eat_1 player_1_eat_2 player_1_eat_3 player_1_jump_1 player_1_eat_1 player_1_eat_2 player_1_eat_3 player_1_jump_1",
+            frames.Substring(frames.IndexOf("player_1_eat")));
     }
 
     [Fact]
