@@ -23,7 +23,7 @@ public class Test : MonoBehaviour {
 		if(t.Minutes > 0) {
 			GameData.Instance._dataSources.AdventureCount += t.Minutes;
 			time.timeSaver.Duration = t.Seconds;
-			PlayerPrefs.SetString(time.timeSaver.key, System.DateTime.Now.AddSeconds(-time.timeSaver.Duration).Ticks.ToString());
+			time.timeSaver.SaveDuration();
 		}
 
 		Debug.Log("PlayerPrefs.HasKey(time.timeSaver.key) : " + time.IsHasKey());

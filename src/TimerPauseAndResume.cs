@@ -85,7 +85,7 @@ public class TimerPauseAndResume : MonoBehaviour
             {
                 GameData.Instance._dataSources.AdventureCount += (int)currentTime.TotalHours;
                 timeSaver.Duration -= ((int)currentTime.TotalHours * 60 * 60);
-                PlayerPrefs.SetString(timeSaver.key, DateTime.Now.AddSeconds(-timeSaver.Duration).Ticks.ToString());
+                timeSaver.SaveDuration();
             }
         }
     }
@@ -227,6 +227,13 @@ public class TimerPauseAndResume : MonoBehaviour
         {
             PlayerPrefs.SetString(key, DateTime.Now.Ticks.ToString());
             Debug.Log("save time");
+        }
+        /// <summary>
+        /// Saves the time Duration seconds before now as the start, so the next Load gives Duration again.
+        /// </summary>
+        public void SaveDuration()
+        {
+            PlayerPrefs.SetString(key, DateTime.Now.AddSeconds(-duration).Ticks.ToString());
         }
         public void DeleteKey()
         {
