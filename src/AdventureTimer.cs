@@ -24,7 +24,7 @@ public class AdventureTimer : MonoBehaviour {
 		TimerPauseAndResume.OnTimerFull += OnTimerFull;
 		TimerPauseAndResume.OnFullPerItem += OnFullPerItem;
 		TimeVideoAdsAvaraible.onVideoAdsAvaraible += OnVideoAdsAvaraible;
-		ShowButtonAdventureRefil();
+		ShowButtonAdventureRefill();
 
     	// Below the maximum of 3, the refill countdown is shown; at full, the text reads "00:00".
     	if(GameData.Instance._dataSources.AdventureCount < 3) {
@@ -37,7 +37,7 @@ public class AdventureTimer : MonoBehaviour {
 
 	public void ShowAdventureCount() {
 		  _adveture_count.text = GameData.Instance._dataSources.AdventureCount.ToString();
-      ShowButtonAdventureRefil();
+      ShowButtonAdventureRefill();
 	}
 
 	void OnDisable() {
@@ -73,7 +73,7 @@ public class AdventureTimer : MonoBehaviour {
       }
     }
 	
-	void ShowButtonAdventureRefil() {
+	void ShowButtonAdventureRefill() {
 		_adveture_count.text = GameData.Instance._dataSources.AdventureCount.ToString();
 		if(GameData.Instance._dataSources.AdventureCount > 0) {
 			_button_go_adventure.gameObject.SetActive(true);

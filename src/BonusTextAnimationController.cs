@@ -7,7 +7,7 @@ public class BonusTextAnimationController : MonoBehaviour {
     /// The prefab is activated only after the bonus and position are set, because
     /// BonusTextAnimation reads the bonus in OnEnable.
     /// </summary>
-    public void SpawanText(EnemyBase _enemy, float weight_bonus){
+    public void SpawnText(EnemyBase _enemy, float weight_bonus){
         GameObject _text = Instantiate(_prefab);
         _text.transform.SetParent(transform);
         _text.transform.localScale = Vector3.one;
@@ -19,7 +19,7 @@ public class BonusTextAnimationController : MonoBehaviour {
     /// <summary>
     /// The int bonus is stored as a float, so a bonus of 5 is shown as "+5.00kg".
     /// </summary>
-    public void SpawanTextMPBonus(Vector3 position, int weight_bonus){
+    public void SpawnTextMPBonus(Vector3 position, int weight_bonus){
         GameObject _text = Instantiate(_prefab);
         _text.transform.SetParent(transform);
         _text.transform.localScale = Vector3.one;

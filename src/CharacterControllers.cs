@@ -58,7 +58,7 @@ public class CharacterControllers : MonoBehaviour
 
 		_player.Move (enemyPos, time_to_eat, LeanTweenType.easeOutSine, 
 			() => {
-			DestroyEmeny();
+			DestroyEnemy();
 
 			// While spawning is paused the loop stops here and no more targets are taken.
 			if(!GameSystem.Instance.IsPauseEnemySpawn){
@@ -112,7 +112,7 @@ public class CharacterControllers : MonoBehaviour
 
 	}
 
-	public void DestroyEmeny()
+	public void DestroyEnemy()
 	{
 
 		if(temp_enemy!=null)
@@ -129,7 +129,7 @@ public class CharacterControllers : MonoBehaviour
 
 			float last_weight_bonus = temp_enemy._kg_bonus + new_weight_bonus;
 
-			systemManager._bonusTextAnimationController.SpawanText(temp_enemy, last_weight_bonus);
+			systemManager._bonusTextAnimationController.SpawnText(temp_enemy, last_weight_bonus);
 
 			GameData.Instance._dataSources.Kg += last_weight_bonus;
 
@@ -151,7 +151,7 @@ public class CharacterControllers : MonoBehaviour
 					()=>{ //true
 						GameSystem.Instance.IsEnemyPoisoned = true;
 						_enemyDeathCollection.CheckEnemyDeathCollection(temp_enemy,GameSystem.Instance.per_from);
-						systemManager._dlAdventureEvent._dlEventReadText.EeatingFoodDeath();
+						systemManager._dlAdventureEvent._dlEventReadText.EatingFoodDeath();
 						DestroyEnemyFood();
 					},
 					()=>{ //false

@@ -80,7 +80,7 @@ public class DLEventReadText : MonoBehaviour
     /// <summary>
     /// Opens straight to the death panel without the story board.
     /// </summary>
-    public void EeatingFoodDeath()
+    public void EatingFoodDeath()
     {
         this.gameObject.SetActive(true);
         _borad_event.gameObject.SetActive(false);

@@ -24,7 +24,7 @@ public class DLGameSetting : MonoBehaviour
     private void OnDisable()
     {
         GameSystem.Instance.IsPauseEnemySpawn = false;
-        _systemManager._footerEventButton.ResumAllLeanTween();
+        _systemManager._footerEventButton.ResumeAllLeanTween();
         GameSystem.Instance.timerQuitGame.LoadTime(false);
     }
     public void Sound(RectTransform button)

@@ -56,7 +56,7 @@ public class DLInformation : MonoBehaviour
     public void CloseDL()
     {
         this.gameObject.SetActive(false);
-        systemManager._footerEventButton.ResumAllLeanTween();
+        systemManager._footerEventButton.ResumeAllLeanTween();
         onCloseDL?.Invoke();
     }
 

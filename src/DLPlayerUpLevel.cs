@@ -84,7 +84,7 @@ public class DLPlayerUpLevel : MonoBehaviour
                 systemManager.dlInformation.SetAction(new Action(() =>
                {
                    systemManager._charecterControllers._player.isMoving = false;
-                   systemManager._footerEventButton.ResumAllLeanTween();
+                   systemManager._footerEventButton.ResumeAllLeanTween();
 
                    systemManager._charecterControllers.DestroyEnemyFood();
 

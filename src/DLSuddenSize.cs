@@ -40,12 +40,12 @@ public class DLSuddenSize : MonoBehaviour
         {
             // Unlock on enable means the level appears in Lst_SuddenSizeUnlock, unlike the build
             // pass, which compares against the current level.
-            var isLvContant = IsContantValue(item);
+            var isLvContant = IsContainValue(item);
             CheckItemUnlock(item, isLvContant);
         }
     }
 
-    bool IsContantValue(ItemSuddenSize _item)
+    bool IsContainValue(ItemSuddenSize _item)
     {
         // Returns true on any match; duplicates in the list change nothing, an empty list leaves
         // everything locked.

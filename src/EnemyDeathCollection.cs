@@ -19,7 +19,7 @@ public class EnemyDeathCollection {
 		GameData.Instance._dataSources.Rank_Enemy_Adventure++;
 		// Rank counters run 1..4 and wrap back to 1 after 4.
 		GameData.Instance._dataSources.Rank_Enemy_Adventure = GameData.Instance._dataSources.Rank_Enemy_Adventure > 4 ? 1 : GameData.Instance._dataSources.Rank_Enemy_Adventure;
-		bool isContant = IsContantItem (_suddenDeatCollection);
+		bool isContant = IsContainItem (_suddenDeatCollection);
 		if (!isContant) {
 			GameData.Instance._dataSources.Lst_SuddenDeathCollection.Add (_suddenDeatCollection);
 		}
@@ -44,7 +44,7 @@ public class EnemyDeathCollection {
 			GameData.Instance._dataSources.Rank_Enemy_Poisoned = GameData.Instance._dataSources.Rank_Enemy_Poisoned > 4 ? 1 : GameData.Instance._dataSources.Rank_Enemy_Poisoned;
 		}
 
-		bool isContant = IsContantItem (_suddenDeatCollection);
+		bool isContant = IsContainItem (_suddenDeatCollection);
 		if (!isContant) {
 			GameData.Instance._dataSources.Lst_SuddenDeathCollection.Add (_suddenDeatCollection);
 		}
@@ -54,7 +54,7 @@ public class EnemyDeathCollection {
 	/// Records an action-based collection entry and bumps that action's rank counter, even when the
 	/// entry already exists.
 	/// </summary>
-	public void CheckActionDeathColection(EnemyDeathCollectionType type, float per_deat) {
+	public void CheckActionDeathCollection(EnemyDeathCollectionType type, float per_deat) {
 		GameData.SuddenDeathCollection _suddenDeatCollection = new GameData.SuddenDeathCollection ();
 
 		this._collection_enemy_type_death = type;
@@ -65,7 +65,7 @@ public class EnemyDeathCollection {
 		//Record
 		CheckActionDeathType (type);
 
-		bool isContant = IsContantItem (_suddenDeatCollection);
+		bool isContant = IsContainItem (_suddenDeatCollection);
 		if (!isContant) {
 			GameData.Instance._dataSources.Lst_SuddenDeathCollection.Add (_suddenDeatCollection);
 		}
@@ -98,7 +98,7 @@ public class EnemyDeathCollection {
 	/// <summary>
 	/// Matches on Id only and scans the whole list.
 	/// </summary>
-	public bool IsContantItem(GameData.SuddenDeathCollection _suddenDeathCollection) {
+	public bool IsContainItem(GameData.SuddenDeathCollection _suddenDeathCollection) {
 		bool isContant = false;
 		foreach (GameData.SuddenDeathCollection item in GameData.Instance._dataSources.Lst_SuddenDeathCollection) {
 			if (item.Id == _suddenDeathCollection.Id) {

@@ -88,7 +88,7 @@ public class FooterEventButton : MonoBehaviour {
 		_dialog_collecte.gameObject.SetActive (true);
 	}
 	public void CloseDialogCollecte(){
-		ResumAllLeanTween ();
+		ResumeAllLeanTween ();
 		_dialog_collecte.gameObject.SetActive (false);
 	}
 
@@ -98,7 +98,7 @@ public class FooterEventButton : MonoBehaviour {
 		_dialog_PowerUp.gameObject.SetActive (true);
 	}
 	public void CloseDialogPowerUp(){
-		ResumAllLeanTween ();
+		ResumeAllLeanTween ();
 		_dialog_PowerUp.gameObject.SetActive (false);
 	}
 
@@ -108,7 +108,7 @@ public class FooterEventButton : MonoBehaviour {
 		_dialog_Adventure.gameObject.SetActive (true);
 	}
 	public void CloseDialogAdventure(){
-		ResumAllLeanTween ();
+		ResumeAllLeanTween ();
 		_dialog_Adventure.gameObject.SetActive (false);
 	}
 
@@ -120,9 +120,9 @@ public class FooterEventButton : MonoBehaviour {
 		Time.timeScale = 0;
 	}
 
-	public void ResumAllLeanTween() {
+	public void ResumeAllLeanTween() {
 		GameSystem.Instance.IsPauseEnemySpawn = false;
-		SystemManager.Instance._charecterControllers._player._playerAnimation.ResumAnimation ();
+		SystemManager.Instance._charecterControllers._player._playerAnimation.ResumeAnimation ();
 		// Resume always restores timeScale 1, whatever scale was set before.
 		Time.timeScale = 1;
 	}

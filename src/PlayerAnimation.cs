@@ -28,7 +28,7 @@ public class PlayerAnimation : MonoBehaviour
         animator = PlayerAnimationType.NONE;
     }
 
-    public void ResumAnimation()
+    public void ResumeAnimation()
     {
         isStop = false;
         animator = PlayerAnimationType.JUMP;

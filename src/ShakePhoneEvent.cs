@@ -62,8 +62,8 @@ public class ShakePhoneEvent : ShakePhoneBase
         Debug.Log("PlayerShakePhoneDeath");
         _systemManager._footerEventButton.PauseAllLeanTween();
         _systemManager._charecterControllers._enemyDeathCollection._collection_enemy_type_death = EnemyDeathCollectionType.ENENT_ACTION_2;
-        _systemManager._charecterControllers._enemyDeathCollection.CheckActionDeathColection(_systemManager._charecterControllers._enemyDeathCollection._collection_enemy_type_death, _systemManager._charecterControllers._player.percentage_death);
-        _systemManager._dlAdventureEvent._dlEventReadText.EeatingFoodDeath();
+        _systemManager._charecterControllers._enemyDeathCollection.CheckActionDeathCollection(_systemManager._charecterControllers._enemyDeathCollection._collection_enemy_type_death, _systemManager._charecterControllers._player.percentage_death);
+        _systemManager._dlAdventureEvent._dlEventReadText.EatingFoodDeath();
         GameData.Instance._dataSources.Rank_Shake_SmartPhone += 1;
         // Rank advances and wraps back to 1 after the last entry. Example: with length 3, rank 3
         // goes to 4 and then to 1.

@@ -23,7 +23,7 @@ public class ShareToTweter : MonoBehaviour
     private void OnDisable()
     {
         SystemManager.Instance._charecterControllers._player.isMoving = false;
-        SystemManager.Instance._footerEventButton.ResumAllLeanTween();
+        SystemManager.Instance._footerEventButton.ResumeAllLeanTween();
         GameSystem.Instance.timerQuitGame.LoadTime(false);
     }
     public void SetInfo(UnityScreenShot _unityScreenShot,Sprite _sprite)

@@ -46,7 +46,7 @@ public class StatusBarControllers : MonoBehaviour {
             if(_data._dataSources.Level > 1){
                 _value_start = _dataPlayerLevel.StartWeight;
             }
-            CalulateKgBar(GameData.Instance._dataSources.Kg);
+            CalculateKgBar(GameData.Instance._dataSources.Kg);
         }else{
             Debug.Log("Don't have level more!");
         }
@@ -57,7 +57,7 @@ public class StatusBarControllers : MonoBehaviour {
     /// a start of 2, a target of 10 and 6 kg, the fill is 0.5. Values outside the range give fills
     /// below 0 or above 1, which Image clamps.
     /// </summary>
-    public void CalulateKgBar(float _kg) {
+    public void CalculateKgBar(float _kg) {
         _text_kg.text = GameData.Instance._dataSources.Kg.ToString("0.0");
         float percentage = (_kg - _value_start) * 1f / (_max_Kg -_value_start);
         _kg_Bar.fillAmount = percentage;
@@ -67,7 +67,7 @@ public class StatusBarControllers : MonoBehaviour {
     }
 
     private void OnInCreasePlayerKG(float _kg){
-        CalulateKgBar(GameData.Instance._dataSources.Kg);
+        CalculateKgBar(GameData.Instance._dataSources.Kg);
     }
 
     /// <summary>

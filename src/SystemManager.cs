@@ -68,8 +68,8 @@ public class SystemManager : AbSystemManager {
       Debug.Log("OnOverFlowPlayerWeight");
       _footerEventButton.PauseAllLeanTween();
       _charecterControllers._enemyDeathCollection._collection_enemy_type_death = EnemyDeathCollectionType.ENENT_ACTION_4;
-      _charecterControllers._enemyDeathCollection.CheckActionDeathColection(_charecterControllers._enemyDeathCollection._collection_enemy_type_death,_charecterControllers._player.percentage_death);
-      _dlAdventureEvent._dlEventReadText.EeatingFoodDeath();
+      _charecterControllers._enemyDeathCollection.CheckActionDeathCollection(_charecterControllers._enemyDeathCollection._collection_enemy_type_death,_charecterControllers._player.percentage_death);
+      _dlAdventureEvent._dlEventReadText.EatingFoodDeath();
     }
     private void OnOverTouchCount() {
       // Rank_Player_Over_Touch is a 1-based index into per_Specail_action and wraps back to 1
@@ -79,8 +79,8 @@ public class SystemManager : AbSystemManager {
       Debug.Log("over touch ");
       _footerEventButton.PauseAllLeanTween();
       _charecterControllers._enemyDeathCollection._collection_enemy_type_death = EnemyDeathCollectionType.ENENT_ACTION_1;
-      _charecterControllers._enemyDeathCollection.CheckActionDeathColection(_charecterControllers._enemyDeathCollection._collection_enemy_type_death,_charecterControllers._player.percentage_death);
-      _dlAdventureEvent._dlEventReadText.EeatingFoodDeath();
+      _charecterControllers._enemyDeathCollection.CheckActionDeathCollection(_charecterControllers._enemyDeathCollection._collection_enemy_type_death,_charecterControllers._player.percentage_death);
+      _dlAdventureEvent._dlEventReadText.EatingFoodDeath();
 
       GameData.Instance._dataSources.Rank_Player_Over_Touch += 1;
       GameData.Instance._dataSources.Rank_Player_Over_Touch = GameData.Instance._dataSources.Rank_Player_Over_Touch > GameSystem.Instance.per_Specail_action.Length ? 1 : GameData.Instance._dataSources.Rank_Player_Over_Touch;
@@ -106,8 +106,8 @@ public class SystemManager : AbSystemManager {
         _footerEventButton.PauseAllLeanTween();
         _charecterControllers._player.percentage_death = percentData;
         _charecterControllers._enemyDeathCollection._collection_enemy_type_death = EnemyDeathCollectionType.ENENT_ACTION_3;
-        _charecterControllers._enemyDeathCollection.CheckActionDeathColection(_charecterControllers._enemyDeathCollection._collection_enemy_type_death,_charecterControllers._player.percentage_death);
-        _dlAdventureEvent._dlEventReadText.EeatingFoodDeath();
+        _charecterControllers._enemyDeathCollection.CheckActionDeathCollection(_charecterControllers._enemyDeathCollection._collection_enemy_type_death,_charecterControllers._player.percentage_death);
+        _dlAdventureEvent._dlEventReadText.EatingFoodDeath();
 
         GameData.Instance._dataSources.Rank_Player_SharingCount += 1;
         GameData.Instance._dataSources.Rank_Player_SharingCount = GameData.Instance._dataSources.Rank_Player_SharingCount > datPercent.Length ? 1 : GameData.Instance._dataSources.Rank_Player_SharingCount;
@@ -130,7 +130,7 @@ public class SystemManager : AbSystemManager {
         DataUpLevel();
         _footerEventButton.PauseAllLeanTween();
         // The visual evolution waits until the level-up window runs this action.
-        DLPlayerUpLevelLisenter.ActionRun = ()=>PlayerUPLevel();
+        DLPlayerUpLevelLisenter.ActionRun = ()=>PlayerUpLevel();
     }
 
     private void DataUpLevel(){
@@ -138,7 +138,7 @@ public class SystemManager : AbSystemManager {
         _statusBarControllers.SetUItoUpLevel();
     }
     
-    void PlayerUPLevel(){
+    void PlayerUpLevel(){
         _charecterControllers._player._playerUpdate.UpdatePlayer();
     }
     
@@ -198,7 +198,7 @@ public class SystemManager : AbSystemManager {
     void UpdateProgression() {
       int isBounding = GetPowerPointBonus();
       GameData.Instance._dataSources.PowerPoint += isBounding;
-      _bonusTextAnimationController.SpawanTextMPBonus(_statusBarControllers._power_point_text.transform.position,isBounding);
+      _bonusTextAnimationController.SpawnTextMPBonus(_statusBarControllers._power_point_text.transform.position,isBounding);
       _panel_indecator.gameObject.SetActive(false);
     }
 
@@ -230,7 +230,7 @@ public class SystemManager : AbSystemManager {
                 if(!_charecterControllers._player.isBounding){
                     _charecterControllers._player.BoundAddMoreWeight();
                 }
-                _statusBarControllers.CalulateKgBar(GameData.Instance._dataSources.Kg);
+                _statusBarControllers.CalculateKgBar(GameData.Instance._dataSources.Kg);
                 time -= 1;
                 _gameController.CheckWinLose();
                 // Realtime wait so the slide keeps running while timeScale is paused.
@@ -242,7 +242,7 @@ public class SystemManager : AbSystemManager {
         }
         IsSliding = false;
         _panel_indecator.gameObject.SetActive(false);
-        _footerEventButton.ResumAllLeanTween();
+        _footerEventButton.ResumeAllLeanTween();
         if(_charecterControllers._lst_Enemy_Target.Count > 0){
             _charecterControllers.MoveCompleted();
         }else{

@@ -23,7 +23,7 @@ public class TutorialController : MonoBehaviour
     {
         DisableItem();
         SystemManager.Instance._charecterControllers._player.isMoving = false;
-        SystemManager.Instance._footerEventButton.ResumAllLeanTween();
+        SystemManager.Instance._footerEventButton.ResumeAllLeanTween();
 
     }
     public void Next()
