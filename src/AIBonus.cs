@@ -27,7 +27,7 @@ public class AIBonus : MonoBehaviour
         }
 
         //reset timer
-        GameSystem.Instance.timeSuddneBonus.StartNewTimeBonus();
+        GameSystem.Instance.timeSuddenBonus.StartNewTimeBonus();
 
         //spawn bonus enemy
         _enemySpawn.IsEnemyBonus = true;
@@ -62,7 +62,7 @@ public class AIBonus : MonoBehaviour
     private void OnEnable()
     {
         // The bonus timer runs only while this character is enabled.
-        GameSystem.Instance.timeSuddneBonus.IsAllowRun = true;
+        GameSystem.Instance.timeSuddenBonus.IsAllowRun = true;
 
         TimeSuddenBonus.onShowSuddenBonus += OnShowSuddenBonus;
         EnemySpawn.OnBonusTimeComplete += OnBonusTimeComplete;
@@ -70,7 +70,7 @@ public class AIBonus : MonoBehaviour
 
     private void OnDisable()
     {
-        GameSystem.Instance.timeSuddneBonus.IsAllowRun = false;
+        GameSystem.Instance.timeSuddenBonus.IsAllowRun = false;
 
         // Handlers are static, so they must be removed here to avoid calls into a disabled object.
         TimeSuddenBonus.onShowSuddenBonus -= OnShowSuddenBonus;
@@ -127,10 +127,10 @@ public class AIBonus : MonoBehaviour
             temp.anchoredPosition = new Vector2(600f, _enemySpawn.GetComponent<RectTransform>().anchoredPosition.y);
 
             //aquisition bonus
-            if (GameSystem.Instance.timeSuddneBonus.IsCollectBonus)
+            if (GameSystem.Instance.timeSuddenBonus.IsCollectBonus)
             {
-                GameSystem.Instance.timeSuddneBonus.IsCollectBonus = false;
-                GameSystem.Instance.timeSuddneBonus.minute_target += 5f;
+                GameSystem.Instance.timeSuddenBonus.IsCollectBonus = false;
+                GameSystem.Instance.timeSuddenBonus.minute_target += 5f;
             }
         });
     }

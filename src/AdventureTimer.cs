@@ -126,7 +126,7 @@ public class AdventureTimer : MonoBehaviour {
 
 			// A timer that is already running takes its next target from the queue; otherwise it
 			// is restarted from scratch.
-			if(timerPauseAndResume.isTimerRuning){
+			if(timerPauseAndResume.isTimerRunning){
 				timerPauseAndResume.timer_target_seconds = GameSystem.Instance.timerAdventure.queue_timer_target_seconds.Dequeue();
 			}else{
 				timerPauseAndResume.StopTimer();

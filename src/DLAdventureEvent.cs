@@ -14,7 +14,7 @@ public class DLAdventureEvent : MonoBehaviour
     public RectTransform _adventure;
     public Text _text_percentage, _discriptoin;
 
-    public static System.Action<NewAdventureData> OnEventSucessfully;
+    public static System.Action<NewAdventureData> OnEventSuccessfully;
     public int index;
     public float[] percentage_adventure;
     public float per = 50f;
@@ -102,7 +102,7 @@ public class DLAdventureEvent : MonoBehaviour
     }
 
     /// <summary>
-    /// Win path: hides all adventure panels before raising OnEventSucessfully, so listeners see the
+    /// Win path: hides all adventure panels before raising OnEventSuccessfully, so listeners see the
     /// dialog already closed.
     /// </summary>
     public void Sucess()
@@ -114,7 +114,7 @@ public class DLAdventureEvent : MonoBehaviour
         _dlEventReadText._panel_player_death.gameObject.SetActive(false);
         _dlEventReadText._panel_player_sucess.gameObject.SetActive(false);
         GameSystem.Instance.IsPlayAdventure = false;
-        OnEventSucessfully?.Invoke(adventure);
+        OnEventSuccessfully?.Invoke(adventure);
     }
     /// <summary>
     /// Starting the read spends one adventure count and clears enemy food. The reader's OnEnable

@@ -33,7 +33,7 @@ public class DLCancelAdventure : MonoBehaviour
         GameSystem.Instance.SetTimeToAdventure();
         // While the timer is running, the next queued target is taken. Dequeue throws if the queue
         // is empty.
-        if (GameSystem.Instance.timerAdventure.isTimerRuning)
+        if (GameSystem.Instance.timerAdventure.isTimerRunning)
         {
             GameSystem.Instance.timerAdventure.timer_target_seconds = GameSystem.Instance.timerAdventure.queue_timer_target_seconds.Dequeue();
         }

@@ -25,7 +25,7 @@ public class FooterEventButton : MonoBehaviour {
 		GameSystem.Instance.SetTimeToAdventure ();
 		// Starts the adventure timer only when it is not already running, so reopening the scene
 		// does not restart it.
-		if (timerAdventure.isTimerRuning == false)
+		if (timerAdventure.isTimerRunning == false)
 			timerAdventure.StartTimer ();
 	}
 		

@@ -30,7 +30,7 @@ public class GameData : MonoBehaviour {
 	#endregion
 
 	#region Events
-	public static Action<float> OnInCreasePlayerKG;
+	public static Action<float> OnIncreasePlayerKG;
 	public static Action<int> OnIncreasePowerPoint;
 	public static Action<int> OnIncreaseRank;
 	public static Action OnMinusAdventureCount;
@@ -174,8 +174,8 @@ public class GameData : MonoBehaviour {
 			}
 			set {
 				_kg = value;
-				if (OnInCreasePlayerKG != null) {
-					OnInCreasePlayerKG (_kg);
+				if (OnIncreasePlayerKG != null) {
+					OnIncreasePlayerKG (_kg);
 				}
 				ins.SaveData ();
 				// Reading GameSystem.Instance here creates the GameSystem singleton if it does not

@@ -55,7 +55,7 @@ public class GameSystem : MonoBehaviour
 
 
 	public TimeVideoAdsAvaraible timeVideoAdsAvaraible;
-	public TimeSuddenBonus timeSuddneBonus;
+	public TimeSuddenBonus timeSuddenBonus;
 	public TimerQuitGame timerQuitGame;
 	bool isSound = true;
 	bool isMusic = true;
@@ -115,7 +115,7 @@ public class GameSystem : MonoBehaviour
 		85f, 99.9f, 99.9f, 99.9f
 	};
 
-	public float[] per_Specail_action = {
+	public float[] per_Special_action = {
 		0f, 100f, 100f, 100f
 	};
 
@@ -158,8 +158,8 @@ public class GameSystem : MonoBehaviour
 		timerManager.AddListener ();
 
 
-		timeSuddneBonus = new GameObject ("TimeSuddneBonus").AddComponent<TimeSuddenBonus> ();
-		timeSuddneBonus.transform.SetParent (transform);
+		timeSuddenBonus = new GameObject ("TimeSuddenBonus").AddComponent<TimeSuddenBonus> ();
+		timeSuddenBonus.transform.SetParent (transform);
 
 
 		timerQuitGame = new GameObject ("TimerQuitGame").AddComponent<TimerQuitGame> ();

@@ -81,7 +81,7 @@ public class PlayerBase : MonoBehaviour
     /// </summary>
     public virtual IEnumerator IERunTimeTouchCount()
     {
-        float[] percentage_eating_food = GameSystem.Instance.per_Specail_action;
+        float[] percentage_eating_food = GameSystem.Instance.per_Special_action;
 
         int rank = GameData.Instance._dataSources.Rank_Player_Over_Touch;
 

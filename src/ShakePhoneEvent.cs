@@ -37,7 +37,7 @@ public class ShakePhoneEvent : ShakePhoneBase
         // one leaf per stroke and resets the count.
         if(timer <= GameSystem.Instance.time_seconds_shake_phone)
         {
-            GameSystem.Instance.current_per = GameSystem.Instance.per_Specail_action;
+            GameSystem.Instance.current_per = GameSystem.Instance.per_Special_action;
 
             float[] _temp_percentage = GameSystem.Instance.current_per;
             int _rank = GameData.Instance._dataSources.Rank_Shake_SmartPhone;

@@ -19,7 +19,7 @@ public class StatusBarControllers : MonoBehaviour {
         _generation_text.text = "#" + GameData.Instance._dataSources.Rank.ToString();
         _power_point_text.text = GameData.Instance._dataSources.PowerPoint.ToString();
         SetUItoUpLevel();
-        GameData.OnInCreasePlayerKG += OnInCreasePlayerKG;
+        GameData.OnIncreasePlayerKG += OnIncreasePlayerKG;
         GameData.OnIncreasePowerPoint += OnIncreasePowerPoint;
         GameData.OnIncreaseRank += OnIncreaseRank;
     }
@@ -29,7 +29,7 @@ public class StatusBarControllers : MonoBehaviour {
     /// disabled or destroyed bar.
     /// </summary>
     private void OnDisable(){
-        GameData.OnInCreasePlayerKG -= OnInCreasePlayerKG;
+        GameData.OnIncreasePlayerKG -= OnIncreasePlayerKG;
         GameData.OnIncreasePowerPoint -= OnIncreasePowerPoint;
         GameData.OnIncreaseRank -= OnIncreaseRank;
     }
@@ -66,7 +66,7 @@ public class StatusBarControllers : MonoBehaviour {
         _kg_Bar.fillAmount = 0f;
     }
 
-    private void OnInCreasePlayerKG(float _kg){
+    private void OnIncreasePlayerKG(float _kg){
         CalculateKgBar(GameData.Instance._dataSources.Kg);
     }
 

@@ -45,7 +45,7 @@ public class SystemManager : AbSystemManager {
         PlayerBase.OnOverTouchCount += OnOverTouchCount;
         GameSystem.onSharingDeath += onSharingDeath;
         GameData.onOverFlowPlayerWeight += OnOverFlowPlayerWeight;
-        DLAdventureEvent.OnEventSucessfully += OnEventSucessfully;
+        DLAdventureEvent.OnEventSuccessfully += OnEventSuccessfully;
         PlayerUpdate.OnUpdatePlayerComplete += OnUpdatePlayerComplete;
     }
 
@@ -54,7 +54,7 @@ public class SystemManager : AbSystemManager {
         PlayerBase.OnOverTouchCount -= OnOverTouchCount;
         GameSystem.onSharingDeath -= onSharingDeath;
         GameData.onOverFlowPlayerWeight -= OnOverFlowPlayerWeight;
-        DLAdventureEvent.OnEventSucessfully -= OnEventSucessfully;
+        DLAdventureEvent.OnEventSuccessfully -= OnEventSuccessfully;
         PlayerUpdate.OnUpdatePlayerComplete -= OnUpdatePlayerComplete;
     }
 
@@ -72,10 +72,10 @@ public class SystemManager : AbSystemManager {
       _dlAdventureEvent._dlEventReadText.EatingFoodDeath();
     }
     private void OnOverTouchCount() {
-      // Rank_Player_Over_Touch is a 1-based index into per_Specail_action and wraps back to 1
+      // Rank_Player_Over_Touch is a 1-based index into per_Special_action and wraps back to 1
       // after the last entry; for example, with 3 entries, 4 becomes 1. per_to therefore reads the
       // death chance for the next over-touch.
-      GameSystem.Instance.current_per = GameSystem.Instance.per_Specail_action;
+      GameSystem.Instance.current_per = GameSystem.Instance.per_Special_action;
       Debug.Log("over touch ");
       _footerEventButton.PauseAllLeanTween();
       _charecterControllers._enemyDeathCollection._collection_enemy_type_death = EnemyDeathCollectionType.ENENT_ACTION_1;
@@ -83,13 +83,13 @@ public class SystemManager : AbSystemManager {
       _dlAdventureEvent._dlEventReadText.EatingFoodDeath();
 
       GameData.Instance._dataSources.Rank_Player_Over_Touch += 1;
-      GameData.Instance._dataSources.Rank_Player_Over_Touch = GameData.Instance._dataSources.Rank_Player_Over_Touch > GameSystem.Instance.per_Specail_action.Length ? 1 : GameData.Instance._dataSources.Rank_Player_Over_Touch;
+      GameData.Instance._dataSources.Rank_Player_Over_Touch = GameData.Instance._dataSources.Rank_Player_Over_Touch > GameSystem.Instance.per_Special_action.Length ? 1 : GameData.Instance._dataSources.Rank_Player_Over_Touch;
       GameSystem.Instance.per_from = _charecterControllers._player.percentage_death;
       GameSystem.Instance.per_to = GameSystem.Instance.current_per[GameData.Instance._dataSources.Rank_Player_Over_Touch - 1];
     }
 
     private void onSharingDeath(int count){
-      GameSystem.Instance.current_per = GameSystem.Instance.per_Specail_action;
+      GameSystem.Instance.current_per = GameSystem.Instance.per_Special_action;
       float[] datPercent = GameSystem.Instance.current_per;
       // Rank_Player_SharingCount is 1-based; a rank past the end of the array uses the last entry.
       // A rank of 0 would read index -1.
@@ -202,7 +202,7 @@ public class SystemManager : AbSystemManager {
       _panel_indecator.gameObject.SetActive(false);
     }
 
-    public void OnEventSucessfully(NewAdventureData _adventureData){
+    public void OnEventSuccessfully(NewAdventureData _adventureData){
         // Every third adventure shows an interstitial ad and resets the counter.
         if(GameSystem.Instance.PlayAdventureCount >= 3)
         {
@@ -210,10 +210,10 @@ public class SystemManager : AbSystemManager {
             GameSystem.Instance.PlayAdventureCount = 0;
         }
         _panel_indecator.gameObject.SetActive(true);
-        _coroutine_event_success = StartCoroutine(IEOnEventSucessfully(_adventureData));
+        _coroutine_event_success = StartCoroutine(IEOnEventSuccessfully(_adventureData));
     }
 
-    IEnumerator IEOnEventSucessfully(NewAdventureData _adventureData){
+    IEnumerator IEOnEventSuccessfully(NewAdventureData _adventureData){
         IsSliding = true;
         float temp = _adventureData.WeightBonus;
         // Throws if the current level has no configuration entry.

@@ -5,7 +5,7 @@ public class Test : MonoBehaviour {
 	public TimerPauseAndResume time;
 	public Text _text;
 	public Text _text_1;
-	private double curent_s;
+	private double current_s;
 
 	void Awake() {
 		time = GameSystem.Instance.timerAdventure;
@@ -65,7 +65,7 @@ public class Test : MonoBehaviour {
 			_text_1.text = GameData.Instance._dataSources.AdventureCount.ToString();
 			GameSystem.Instance.SetTimeToAdventure();
 
-			if(time.isTimerRuning) {
+			if(time.isTimerRunning) {
 				time.timer_target_seconds = GameSystem.Instance.timerAdventure.queue_timer_target_seconds.Dequeue();
 			}else {
 				time.StartTimer();

@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class TimeSuddenBonus : MonoBehaviour
 {
-    public System.TimeSpan timeSpane;
+    public System.TimeSpan timeSpan;
     double oldTime = 0;
     double nowTime;
-    public double durcation;
+    public double duration;
 
     public static System.Action onShowSuddenBonus;
 
@@ -67,16 +67,16 @@ public class TimeSuddenBonus : MonoBehaviour
     {
         nowTime = System.DateTime.Now.Ticks;
         // Abs keeps the elapsed time positive if the clock moved backwards.
-        durcation = new System.DateTime((long)nowTime).Subtract(new System.DateTime((long)oldTime)).TotalSeconds;
-        durcation = System.Math.Abs(durcation);
+        duration = new System.DateTime((long)nowTime).Subtract(new System.DateTime((long)oldTime)).TotalSeconds;
+        duration = System.Math.Abs(duration);
 
-        timeSpane = System.TimeSpan.FromSeconds(durcation);
+        timeSpan = System.TimeSpan.FromSeconds(duration);
 
         if (IsAllowRun)
         {
             // A player above level 1 who never collected a bonus gets one at once, without
             // waiting.
-            if (!GameSystem.Instance.timeSuddneBonus.IsHasKey())
+            if (!GameSystem.Instance.timeSuddenBonus.IsHasKey())
             {
                 if (!GameSystem.Instance.IsPauseEnemySpawn)
                     if (GameData.Instance._dataSources.Level > 1)
@@ -89,7 +89,7 @@ public class TimeSuddenBonus : MonoBehaviour
             {
                 // Once saved, the bonus shows after minute_target minutes, e.g. 30 minutes from
                 // the last tap.
-                if (timeSpane.TotalMinutes >= minute_target)
+                if (timeSpan.TotalMinutes >= minute_target)
                 {
                     if (!IsCollectBonus && !GameSystem.Instance.IsPauseEnemySpawn)
                     {

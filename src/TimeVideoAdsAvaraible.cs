@@ -60,8 +60,8 @@ public class TimeVideoAdsAvaraible : MonoBehaviour {
 	public TimeSaver timeSaver;
 	public double oldTime;
 	public double nowTime;
-	public double durcation;
-	public System.TimeSpan timeSpane;
+	public double duration;
+	public System.TimeSpan timeSpan;
 	private void Awake() {
 		timeSaver = new TimeSaver();
 		LoadTime();
@@ -84,9 +84,9 @@ public class TimeVideoAdsAvaraible : MonoBehaviour {
 		// minutes, the event fires once until isVideoAds is cleared again.
 		if(!IsNew()) {
 			timeSaver.Load();
-			durcation = timeSaver.Duration;
-			timeSpane = timeSaver.GetTimeSpan;
-			if(timeSpane.TotalMinutes >= 30) {
+			duration = timeSaver.Duration;
+			timeSpan = timeSaver.GetTimeSpan;
+			if(timeSpan.TotalMinutes >= 30) {
 				if(!isVideoAds){
 					isVideoAds = true;
 					if(onVideoAdsAvaraible != null){

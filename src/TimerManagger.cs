@@ -41,7 +41,7 @@ public class TimerManagger : MonoBehaviour
         GameSystem.Instance.SetTimeToAdventure();
 
         // apabila  timer sudah berjalan 
-        if (GameSystem.Instance.timerAdventure.isTimerRuning)
+        if (GameSystem.Instance.timerAdventure.isTimerRunning)
         {
             if (GameSystem.Instance.timerAdventure.queue_timer_target_seconds.Count > 0)
             {

@@ -19,13 +19,13 @@ public class TimerPauseAndResume : MonoBehaviour
     public TimeSaver timeSaver = new TimeSaver();
     public Queue<double> queue_timer_target_seconds;
     public double timer_target_seconds;
-    public bool isTimerRuning;
+    public bool isTimerRunning;
     public TimeSpan timeSpan;
     public int timer_result_max;
     public bool isPaused;
-    public double current_Timer_Secods;
+    public double current_Timer_Seconds;
     public Coroutine _coroutine_timer;
-    public bool isStoped;
+    public bool isStopped;
 
     /// <summary>
     /// Replaces any existing queue; targets are used in array order.
@@ -48,7 +48,7 @@ public class TimerPauseAndResume : MonoBehaviour
     /// </summary>
     public string GetCurrentTimeFormat()
     {
-        var timeSpan = TimeSpan.FromSeconds(current_Timer_Secods);
+        var timeSpan = TimeSpan.FromSeconds(current_Timer_Seconds);
         var timeText =
             $"{timeSpan.Minutes:D2}:{timeSpan.Seconds:D2}";
         return timeText;
@@ -76,7 +76,7 @@ public class TimerPauseAndResume : MonoBehaviour
         timer_target_seconds = queue_timer_target_seconds.Count > 0 ? queue_timer_target_seconds.Dequeue() : 0;
         timeSaver.Load();
 
-        if (!isTimerRuning)
+        if (!isTimerRunning)
         {
             var currentTime = System.TimeSpan.FromSeconds(timeSaver.Duration);
             // Each whole hour away grants one adventure and is taken out of Duration and out of
@@ -91,16 +91,16 @@ public class TimerPauseAndResume : MonoBehaviour
     }
     /// <summary>
     /// Full only when no targets remain and the last target is within one second. Also refreshes
-    /// current_Timer_Secods as a side effect.
+    /// current_Timer_Seconds as a side effect.
     /// </summary>
     bool IsFull()
     {
         var isFull = false;
         if (queue_timer_target_seconds.Count <= 0)
         {
-            current_Timer_Secods = timer_target_seconds - timeSaver.Duration;
+            current_Timer_Seconds = timer_target_seconds - timeSaver.Duration;
 
-            if (current_Timer_Secods <= 1)
+            if (current_Timer_Seconds <= 1)
             {
                 isFull = true;
             }
@@ -114,14 +114,14 @@ public class TimerPauseAndResume : MonoBehaviour
 
     public void StartTimer()
     {
-        isStoped = false;
+        isStopped = false;
         // At three or more adventures the timer is cleared and stopped, and OnTimerFull fires.
         // Below that it starts only if targets remain queued; an empty queue does nothing.
         if (GameData.Instance._dataSources.AdventureCount >= 3)
         {
             queue_timer_target_seconds = new Queue<double>();
             timeSaver.Duration = 0;
-            current_Timer_Secods = 0;
+            current_Timer_Seconds = 0;
             timer_target_seconds = 0;
             StopTimer();
 
@@ -133,18 +133,18 @@ public class TimerPauseAndResume : MonoBehaviour
             if (OnStartTimer != null)
                 OnStartTimer(this);
 
-            isTimerRuning = true;
+            isTimerRunning = true;
             _coroutine_timer = StartCoroutine(IEStartTimer());
         }
     }
     /// <summary>
-    /// isStoped makes a running loop exit on its next pass, even when no coroutine handle is
+    /// isStopped makes a running loop exit on its next pass, even when no coroutine handle is
     /// stored.
     /// </summary>
     public void StopTimer()
     {
-        isTimerRuning = false;
-        isStoped = true;
+        isTimerRunning = false;
+        isStopped = true;
         if (_coroutine_timer != null)
             StopCoroutine(_coroutine_timer);
     }
@@ -154,13 +154,13 @@ public class TimerPauseAndResume : MonoBehaviour
     {
         while (true)
         {
-            if (!isStoped)
+            if (!isStopped)
             {
 
                 // Duration holds the loaded gap plus every tick since then, and the remaining time
                 // is the target minus it.
                 timeSaver.Duration++;
-                current_Timer_Secods = timer_target_seconds - timeSaver.Duration;
+                current_Timer_Seconds = timer_target_seconds - timeSaver.Duration;
 
 
                 if (OnTimer != null)
@@ -168,7 +168,7 @@ public class TimerPauseAndResume : MonoBehaviour
 
 
                 // Within one second of the target counts as reached.
-                if (current_Timer_Secods <= 1)
+                if (current_Timer_Seconds <= 1)
                 {
 
                     // Last target: the events fire, then the saved timestamp is removed so that
@@ -180,7 +180,7 @@ public class TimerPauseAndResume : MonoBehaviour
                         if (OnFullPerItem != null)
                             OnFullPerItem();
                         StopTimer();
-                        isTimerRuning = false;
+                        isTimerRunning = false;
                         timeSaver.DeleteKey();
                         Debug.Log("the end");
                         break;

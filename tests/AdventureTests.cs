@@ -42,7 +42,7 @@ public class AdventureTests
         Assert.False(GameRun.Active("Canvas/Adventure"));
         Assert.Equal(2, GameRun.Data.AdventureCount);
         Assert.True(PlayerPrefs.HasKey(GameSystem.Instance.timer_adventure_key));
-        Assert.True(GameSystem.Instance.timerAdventure.isTimerRuning);
+        Assert.True(GameSystem.Instance.timerAdventure.isTimerRunning);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal("2", GameRun.Text("Canvas/Footer/AdventureBadge/Count"));
     }

@@ -22,7 +22,7 @@ public class DeathTests
     public void OverTouchSurvivesWhenTheRollSparesIt()
     {
         GameRun.Start();
-        GameSystem.Instance.per_Specail_action[0] = 100f;
+        GameSystem.Instance.per_Special_action[0] = 100f;
         GameRun.Run("wait 3.1", "click StoryBoard Skipe", "wait 1", "close Canvas/Tutorial");
         for (int i = 0; i < 30; i++) GameRun.Run("click Canvas/Field/Player OnClick");
         GameRun.Run("wait 1.5");

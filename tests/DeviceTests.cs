@@ -148,7 +148,7 @@ public class DeviceTests
         Assert.True(GameRun.Active("Canvas/BonusBackground"));
         GameRun.Run("wait 3");
         Assert.True(GameRun.Foods > 5);
-        Assert.True(GameSystem.Instance.timeSuddneBonus.IsHasKey());
+        Assert.True(GameSystem.Instance.timeSuddenBonus.IsHasKey());
         GameRun.Run("wait 15");
         Assert.False(GameRun.Active("Canvas/BonusBackground"));
     }
@@ -158,7 +158,7 @@ public class DeviceTests
     {
         GameRun.Playing();
         GameRun.Data.Level = 2;
-        GameSystem.Instance.timeSuddneBonus.SaveTime();
+        GameSystem.Instance.timeSuddenBonus.SaveTime();
         PlayerPrefs.Save();
         GameRun.Start(GameRun.Folder);
         GameRun.Run("wait 4");
