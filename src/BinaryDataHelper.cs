@@ -19,9 +19,9 @@ public class BinaryDataHelper
 		if(File.Exists(path))
 		File.Delete(path);
 
-		byte[] encrypt = GetCompressByte (Data);
+		byte[] data = GetBytes (Data);
 
-		File.WriteAllBytes (path, encrypt);
+		File.WriteAllBytes (path, data);
 
 
 	}
@@ -30,7 +30,7 @@ public class BinaryDataHelper
 
 
 
-	public static byte[] GetCompressByte(string string_data)
+	public static byte[] GetBytes(string string_data)
 	{
 		// Plain ASCII, not compressed or encrypted; characters outside ASCII become '?' and are
 		// lost.

@@ -136,9 +136,9 @@ public class CharacterControllers : MonoBehaviour
 			_player._playerAnimation.animator = PlayerAnimationType.EAT;
 
 			//--- funtion event eat poisoned food
-			bool isPoisoneEat = IsCheckFoodPoisoned(temp_enemy);
+			bool isPoisonedEat = IsCheckFoodPoisoned(temp_enemy);
 
-			if(isPoisoneEat)
+			if(isPoisonedEat)
 			{
 				//--- sudden death check or not
 				bool isSuddenDeath = IsCheckSuddenDeathByFood(temp_enemy);
@@ -190,7 +190,7 @@ public class CharacterControllers : MonoBehaviour
 	/// <returns><c>true</c>, SuddenDeath, <c>false</c> Null .</returns>
 	private bool IsCheckSuddenDeathByFood(EnemyBase _enemy)
 	{
-		int RESULT = 0;
+		int result = 0;
 
 		//-- get poisoned per from current rank and special food
 		int rank_max = !_enemy._enemyTurnData.IsSpecialFood ? GameData.Instance._dataSources.Rank_Enemy_Poisoned : GameData.Instance._dataSources.Rank_Enemy_Poisoned_Special;
@@ -201,10 +201,10 @@ public class CharacterControllers : MonoBehaviour
 
 		// Two weights, poison and safe, adding to 100; result 1 means death.
 		float[] per = new float[] { per_poisoned_from, 100f - per_poisoned_from };
-		RESULT = Helper.GetPercentage (per);
+		result = Helper.GetPercentage (per);
 
 		//-- save data from and to poisoned
-		if (RESULT == 1)
+		if (result == 1)
 		{
 			GameSystem.Instance.per_from = per_poisoned_from;
 			// Relies on current_per set by IsCheckFoodPoisoned for this same enemy, so that check
@@ -212,7 +212,7 @@ public class CharacterControllers : MonoBehaviour
 			GameSystem.Instance.per_to = GameSystem.Instance.current_per [rank_max >= percentage_eating_food.Length ? 0 : rank_max];
 		}		
 
-		return RESULT == 1;
+		return result == 1;
 	}
 
 	/// <summary>
@@ -231,7 +231,7 @@ public class CharacterControllers : MonoBehaviour
 		GameSystem.Instance.current_per = percentage_eating_food;
 
 		//-- get poisoned per from current rank and special food
-		int RESULT = 0;
+		int result = 0;
 		int rank_max = !_enemy._enemyTurnData.IsSpecialFood ? GameData.Instance._dataSources.Rank_Enemy_Poisoned : GameData.Instance._dataSources.Rank_Enemy_Poisoned_Special;
 		float per_poisoned_from = rank_max <= percentage_eating_food.Length ? percentage_eating_food[rank_max - 1]
 			: percentage_eating_food[percentage_eating_food.Length - 1];
@@ -243,16 +243,16 @@ public class CharacterControllers : MonoBehaviour
 			//--- first eat food
 			if(GameData.Instance._dataSources.Level > 1)
 			{
-				RESULT = Helper.GetPercentage(per);
+				result = Helper.GetPercentage(per);
 			}
 
 		}
 		else
 		{
-			RESULT = Helper.GetPercentage(per);
+			result = Helper.GetPercentage(per);
 		}
 
-		return RESULT == 1;
+		return result == 1;
 	}
 
 	/// <summary>

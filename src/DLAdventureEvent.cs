@@ -25,11 +25,11 @@ public class DLAdventureEvent : MonoBehaviour
         // rank's chance after a loss.
         percentage_adventure = GameSystem.Instance.per_Adventure;
         GameSystem.Instance.current_per = percentage_adventure;
-        int rank_emeny_adventure = GameData.Instance._dataSources.Rank_Enemy_Adventure;
+        int rank_enemy_adventure = GameData.Instance._dataSources.Rank_Enemy_Adventure;
         // Rank is 1-based: rank 1 reads entry 0, and any rank past the table end uses the last
         // entry. A rank of 0 or less would index out of range.
-        per = rank_emeny_adventure <= percentage_adventure.Length ?
-        percentage_adventure[rank_emeny_adventure - 1] :
+        per = rank_enemy_adventure <= percentage_adventure.Length ?
+        percentage_adventure[rank_enemy_adventure - 1] :
         percentage_adventure[percentage_adventure.Length - 1];
 
         // Two weights, win first: with per = 30 the table is {30, 70}, so index 0 means success
@@ -77,9 +77,9 @@ public class DLAdventureEvent : MonoBehaviour
             GameSystem.Instance.per_from = per;
             // Reads the entry after the current rank (rank 2 reads entry 2, the rank-3 chance).
             // From rank 4 on it wraps to entry 0.
-            int rank_emeny_adventure = GameData.Instance._dataSources.Rank_Enemy_Adventure >= 4 ?
+            int rank_enemy_adventure = GameData.Instance._dataSources.Rank_Enemy_Adventure >= 4 ?
              0 : GameData.Instance._dataSources.Rank_Enemy_Adventure;
-            GameSystem.Instance.per_to = GameSystem.Instance.current_per[rank_emeny_adventure];
+            GameSystem.Instance.per_to = GameSystem.Instance.current_per[rank_enemy_adventure];
         }
     }
 

@@ -53,17 +53,17 @@ public class DLNewAdventure : MonoBehaviour
 
     private void LoadItem()
     {
-        List<NewAdventureData> lst_foot_data = GameData.Instance._dataConfiguration.Lst_NewAdventureData;
+        List<NewAdventureData> lst_adventure_data = GameData.Instance._dataConfiguration.Lst_NewAdventureData;
         // Starts at 0, so every adventure entry gets an item.
-        for (int i = 0; i < lst_foot_data.Count; i++)
+        for (int i = 0; i < lst_adventure_data.Count; i++)
         {
             GameObject _item = Instantiate(_prefab);
             _item.transform.SetParent(_content.transform);
             _item.transform.localScale = Vector3.one;
-            ItemNewAdventure _item_foot = _item.GetComponent<ItemNewAdventure>();
-            _item_foot.SetInfo(lst_foot_data[i]);
+            ItemNewAdventure _item_adventure = _item.GetComponent<ItemNewAdventure>();
+            _item_adventure.SetInfo(lst_adventure_data[i]);
             _item.SetActive(true);
-            lst_new_adventures.Add(_item_foot);
+            lst_new_adventures.Add(_item_adventure);
         }
     }
 }

@@ -52,15 +52,15 @@ public class DLNewFood : MonoBehaviour
 
     private void LoadItem()
     {
-        List<NewFoodData> lst_foot_data = GameData.Instance._dataConfiguration.Lst_NewFoodData;
+        List<NewFoodData> lst_food_data = GameData.Instance._dataConfiguration.Lst_NewFoodData;
         // Starts at 1, so food entry 0 gets no item.
-        for (int i = 1; i < lst_foot_data.Count; i++)
+        for (int i = 1; i < lst_food_data.Count; i++)
         {
             GameObject _item = Instantiate(_prefab);
             _item.transform.SetParent(_content.transform);
             _item.transform.localScale = Vector3.one;
             ItemNewFood _item_food = _item.GetComponent<ItemNewFood>();
-            _item_food.SetInfo(lst_foot_data[i]);
+            _item_food.SetInfo(lst_food_data[i]);
             _item.SetActive(true);
             lst_new_foods.Add(_item_food);
         }

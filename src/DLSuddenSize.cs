@@ -40,8 +40,8 @@ public class DLSuddenSize : MonoBehaviour
         {
             // Unlock on enable means the level appears in Lst_SuddenSizeUnlock, unlike the build
             // pass, which compares against the current level.
-            var isLvContant = IsContainValue(item);
-            CheckItemUnlock(item, isLvContant);
+            var isLvContain = IsContainValue(item);
+            CheckItemUnlock(item, isLvContain);
         }
     }
 

@@ -45,8 +45,8 @@ public class EnemyBase : MonoBehaviour {
 		// Raycasts every UI object under the pointer, so overlapping foods tagged "Enemy" are all
 		// collected by one tap.
 		List<RaycastResult> raycastResult = GetPointerOverUIObject ();
-		List<EnemyBase> lst_Enenemy = ConvertList<EnemyBase> (raycastResult, "Enemy");
-		foreach (var enemy in lst_Enenemy) {
+		List<EnemyBase> lst_Enemy = ConvertList<EnemyBase> (raycastResult, "Enemy");
+		foreach (var enemy in lst_Enemy) {
 			enemy.Click ();
 		}
 	}

@@ -10,30 +10,30 @@ public class EnemyDeathCollection {
 	/// added twice.
 	/// </summary>
 	public void CheckEnemyDeathCollectionAdventure(NewAdventureData _adventureData, float survive_percentage) {
-		GameData.SuddenDeathCollection _suddenDeatCollection = new GameData.SuddenDeathCollection ();
+		GameData.SuddenDeathCollection _suddenDeathCollection = new GameData.SuddenDeathCollection ();
 		int _id = _adventureData.Id;
 		this._collection_enemy_type_death = (EnemyDeathCollectionType)(_id - 1);
-		_suddenDeatCollection.Id = _id;
-		_suddenDeatCollection.enemyDeathCollectionType = _collection_enemy_type_death;
-		_suddenDeatCollection.SuddenDeat_Survive_percentage = survive_percentage;
+		_suddenDeathCollection.Id = _id;
+		_suddenDeathCollection.enemyDeathCollectionType = _collection_enemy_type_death;
+		_suddenDeathCollection.SuddenDeat_Survive_percentage = survive_percentage;
 		GameData.Instance._dataSources.Rank_Enemy_Adventure++;
 		// Rank counters run 1..4 and wrap back to 1 after 4.
 		GameData.Instance._dataSources.Rank_Enemy_Adventure = GameData.Instance._dataSources.Rank_Enemy_Adventure > 4 ? 1 : GameData.Instance._dataSources.Rank_Enemy_Adventure;
-		bool isContant = IsContainItem (_suddenDeatCollection);
-		if (!isContant) {
-			GameData.Instance._dataSources.Lst_SuddenDeathCollection.Add (_suddenDeatCollection);
+		bool isContain = IsContainItem (_suddenDeathCollection);
+		if (!isContain) {
+			GameData.Instance._dataSources.Lst_SuddenDeathCollection.Add (_suddenDeathCollection);
 		}
 	}
 
 	public void CheckEnemyDeathCollection(EnemyBase _enemy, float survive_percentage) {
-		GameData.SuddenDeathCollection _suddenDeatCollection = new GameData.SuddenDeathCollection ();
+		GameData.SuddenDeathCollection _suddenDeathCollection = new GameData.SuddenDeathCollection ();
 		// Food collection entries come after the adventure entries: type index plus
 		// AdventureMaxCount-1, with the stored Id one higher.
 		int _id = ((int)_enemy._enemyType + (GameSystem.Instance.AdventureMaxCount - 1));
 		this._collection_enemy_type_death = (EnemyDeathCollectionType)_id;
-		_suddenDeatCollection.Id = _id + 1;
-		_suddenDeatCollection.enemyDeathCollectionType = _collection_enemy_type_death;
-		_suddenDeatCollection.SuddenDeat_Survive_percentage = survive_percentage;
+		_suddenDeathCollection.Id = _id + 1;
+		_suddenDeathCollection.enemyDeathCollectionType = _collection_enemy_type_death;
+		_suddenDeathCollection.SuddenDeat_Survive_percentage = survive_percentage;
 
 		if (_enemy._enemyTurnData.IsSpecialFood) {
 			GameData.Instance._dataSources.Rank_Enemy_Poisoned_Special++;
@@ -44,9 +44,9 @@ public class EnemyDeathCollection {
 			GameData.Instance._dataSources.Rank_Enemy_Poisoned = GameData.Instance._dataSources.Rank_Enemy_Poisoned > 4 ? 1 : GameData.Instance._dataSources.Rank_Enemy_Poisoned;
 		}
 
-		bool isContant = IsContainItem (_suddenDeatCollection);
-		if (!isContant) {
-			GameData.Instance._dataSources.Lst_SuddenDeathCollection.Add (_suddenDeatCollection);
+		bool isContain = IsContainItem (_suddenDeathCollection);
+		if (!isContain) {
+			GameData.Instance._dataSources.Lst_SuddenDeathCollection.Add (_suddenDeathCollection);
 		}
 	}
 
@@ -54,20 +54,20 @@ public class EnemyDeathCollection {
 	/// Records an action-based collection entry and bumps that action's rank counter, even when the
 	/// entry already exists.
 	/// </summary>
-	public void CheckActionDeathCollection(EnemyDeathCollectionType type, float per_deat) {
-		GameData.SuddenDeathCollection _suddenDeatCollection = new GameData.SuddenDeathCollection ();
+	public void CheckActionDeathCollection(EnemyDeathCollectionType type, float per_death) {
+		GameData.SuddenDeathCollection _suddenDeathCollection = new GameData.SuddenDeathCollection ();
 
 		this._collection_enemy_type_death = type;
-		_suddenDeatCollection.Id = (int)type + 1;
-		_suddenDeatCollection.enemyDeathCollectionType = type;
-		_suddenDeatCollection.SuddenDeat_Survive_percentage = per_deat;
+		_suddenDeathCollection.Id = (int)type + 1;
+		_suddenDeathCollection.enemyDeathCollectionType = type;
+		_suddenDeathCollection.SuddenDeat_Survive_percentage = per_death;
 
 		//Record
 		CheckActionDeathType (type);
 
-		bool isContant = IsContainItem (_suddenDeatCollection);
-		if (!isContant) {
-			GameData.Instance._dataSources.Lst_SuddenDeathCollection.Add (_suddenDeatCollection);
+		bool isContain = IsContainItem (_suddenDeathCollection);
+		if (!isContain) {
+			GameData.Instance._dataSources.Lst_SuddenDeathCollection.Add (_suddenDeathCollection);
 		}
 	}
 
@@ -99,13 +99,13 @@ public class EnemyDeathCollection {
 	/// Matches on Id only and scans the whole list.
 	/// </summary>
 	public bool IsContainItem(GameData.SuddenDeathCollection _suddenDeathCollection) {
-		bool isContant = false;
+		bool isContain = false;
 		foreach (GameData.SuddenDeathCollection item in GameData.Instance._dataSources.Lst_SuddenDeathCollection) {
 			if (item.Id == _suddenDeathCollection.Id) {
-				isContant = true;
+				isContain = true;
 			}
 		}
-		return isContant;
+		return isContain;
 	}
 
 }

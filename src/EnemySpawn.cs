@@ -172,20 +172,20 @@ public class EnemySpawn : MonoBehaviour {
 			return;
 		_lst_enemys.Remove (_enemy_remove);
 	}
-	public void AddEnemy(EnemyBase _enemy_remove){
-		if (_enemy_remove == null)
+	public void AddEnemy(EnemyBase _enemy_add){
+		if (_enemy_add == null)
 			return;
-		_lst_enemys.Add (_enemy_remove);
+		_lst_enemys.Add (_enemy_add);
 	}
 
 
-	public Vector3 RandomPosition(Transform _transfrom, bool isParent = true) {
-		return this.RandomPointInPanel (_transfrom.GetComponent<UnityEngine.UI.Image>(), isParent);
+	public Vector3 RandomPosition(Transform _transform, bool isParent = true) {
+		return this.RandomPointInPanel (_transform.GetComponent<UnityEngine.UI.Image>(), isParent);
 	}
 
-	public Vector3 RandomPointInCircle(Transform _transfrom) {
-		float radius = _transfrom.localScale.x / 2.5f;
-		Vector3 position = _transfrom.position;
+	public Vector3 RandomPointInCircle(Transform _transform) {
+		float radius = _transform.localScale.x / 2.5f;
+		Vector3 position = _transform.position;
 		Vector3 _pos = UnityEngine.Random.insideUnitSphere * radius + position;
 		return _pos;
 	}

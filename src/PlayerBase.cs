@@ -81,11 +81,11 @@ public class PlayerBase : MonoBehaviour
     /// </summary>
     public virtual IEnumerator IERunTimeTouchCount()
     {
-        float[] percentage_eating_food = GameSystem.Instance.per_Special_action;
+        float[] percentage_special_action = GameSystem.Instance.per_Special_action;
 
         int rank = GameData.Instance._dataSources.Rank_Player_Over_Touch;
 
-        float per = rank > percentage_eating_food.Length ? percentage_eating_food[percentage_eating_food.Length-1] : percentage_eating_food[rank-1];
+        float per = rank > percentage_special_action.Length ? percentage_special_action[percentage_special_action.Length-1] : percentage_special_action[rank-1];
         float[] pro = new float[] { per,100-per };
         int index = Helper.GetPercentage(pro);
         _seconds = 0;

@@ -43,7 +43,7 @@ public class SystemManager : AbSystemManager {
     public override void OnEnable(){
         base.OnEnable();
         PlayerBase.OnOverTouchCount += OnOverTouchCount;
-        GameSystem.onSharingDeath += onSharingDeath;
+        GameSystem.onSharingDeath += OnSharingDeath;
         GameData.onOverFlowPlayerWeight += OnOverFlowPlayerWeight;
         DLAdventureEvent.OnEventSuccessfully += OnEventSuccessfully;
         PlayerUpdate.OnUpdatePlayerComplete += OnUpdatePlayerComplete;
@@ -52,7 +52,7 @@ public class SystemManager : AbSystemManager {
     public override void OnDisable(){
         base.OnDisable();
         PlayerBase.OnOverTouchCount -= OnOverTouchCount;
-        GameSystem.onSharingDeath -= onSharingDeath;
+        GameSystem.onSharingDeath -= OnSharingDeath;
         GameData.onOverFlowPlayerWeight -= OnOverFlowPlayerWeight;
         DLAdventureEvent.OnEventSuccessfully -= OnEventSuccessfully;
         PlayerUpdate.OnUpdatePlayerComplete -= OnUpdatePlayerComplete;
@@ -88,21 +88,21 @@ public class SystemManager : AbSystemManager {
       GameSystem.Instance.per_to = GameSystem.Instance.current_per[GameData.Instance._dataSources.Rank_Player_Over_Touch - 1];
     }
 
-    private void onSharingDeath(int count){
+    private void OnSharingDeath(int count){
       GameSystem.Instance.current_per = GameSystem.Instance.per_Special_action;
       float[] datPercent = GameSystem.Instance.current_per;
       // Rank_Player_SharingCount is 1-based; a rank past the end of the array uses the last entry.
       // A rank of 0 would read index -1.
-      int currentPercent = GameData.Instance._dataSources.Rank_Player_SharingCount;
+      int rank = GameData.Instance._dataSources.Rank_Player_SharingCount;
 
-      float percentData = currentPercent <= datPercent.Length ? datPercent[currentPercent - 1] : datPercent[datPercent.Length - 1];
+      float percentData = rank <= datPercent.Length ? datPercent[rank - 1] : datPercent[datPercent.Length - 1];
 
       // Two weights are passed, survival percent and death percent, so they always sum to 100.
       float[] percentRate = new float[]{percentData,100f - percentData};
-      int isSucess = Helper.GetPercentage(percentRate);
+      int index = Helper.GetPercentage(percentRate);
       // Death happens only when the picker returns index 1 and the share count has reached the
       // target; SharingCount is reset only in that case.
-      if(isSucess == 1 && count >= GameSystem.Instance.sharingCountTarget){
+      if(index == 1 && count >= GameSystem.Instance.sharingCountTarget){
         _footerEventButton.PauseAllLeanTween();
         _charecterControllers._player.percentage_death = percentData;
         _charecterControllers._enemyDeathCollection._collection_enemy_type_death = EnemyDeathCollectionType.ENENT_ACTION_3;
@@ -196,9 +196,9 @@ public class SystemManager : AbSystemManager {
     }
 
     void UpdateProgression() {
-      int isBounding = GetPowerPointBonus();
-      GameData.Instance._dataSources.PowerPoint += isBounding;
-      _bonusTextAnimationController.SpawnTextMPBonus(_statusBarControllers._power_point_text.transform.position,isBounding);
+      int powerPointBonus = GetPowerPointBonus();
+      GameData.Instance._dataSources.PowerPoint += powerPointBonus;
+      _bonusTextAnimationController.SpawnTextMPBonus(_statusBarControllers._power_point_text.transform.position,powerPointBonus);
       _panel_indecator.gameObject.SetActive(false);
     }
 

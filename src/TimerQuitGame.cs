@@ -34,7 +34,7 @@ public class TimerQuitGame : MonoBehaviour
     {
         timerSaver.Save();
     }
-    public void LoadTime(bool isloadonPasue = false)
+    public void LoadTime(bool isLoadOnPause = false)
     {
         timerSaver.Load();
         // Integer division drops partial intervals, so with 10 s each, 95 s away gives 9 food.
@@ -46,7 +46,7 @@ public class TimerQuitGame : MonoBehaviour
         food_Count = Mathf.Clamp(food_Count, 0, max_bag);
 
         if (OnLoadTime != null)
-            OnLoadTime(food_Count, isloadonPasue);
+            OnLoadTime(food_Count, isLoadOnPause);
     }
 
     /// <summary>
