@@ -79,7 +79,7 @@ public class CharacterControllers : MonoBehaviour
 		// 0.35 s gap between bites; then the next target if any, or the player turns back.
 		WaitAction (0.35f, () => {
 
-			if((object)_lst_Enemy_Target != null)
+			if(_lst_Enemy_Target != null)
 			{
 
 				if(_lst_Enemy_Target.Count > 0)

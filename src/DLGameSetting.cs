@@ -33,7 +33,7 @@ public class DLGameSetting : MonoBehaviour
         button.AnimationBobblePlay(() =>
         {
             // Sound on restarts the main music; sound off pauses music and voice.
-            GameSystem.Instance.IsSound = GameSystem.Instance.IsSound ? false : true;
+            GameSystem.Instance.IsSound = !GameSystem.Instance.IsSound;
             ShowCurrentSound();
             if (GameSystem.Instance.IsSound)
             {

@@ -50,7 +50,7 @@ public class DLSuddenDeathCollection : MonoBehaviour
         //instatiate
         for (int i = 0; i < _datas.Count; i++)
         {
-            GameObject _obj = Instantiate(_prefab) as GameObject;
+            GameObject _obj = Instantiate(_prefab);
             _obj.transform.SetParent(_content.transform);
             _obj.transform.localScale = Vector3.one;
 

@@ -88,7 +88,7 @@ public class DLSuddenSize : MonoBehaviour
         {
             if (level.Level < 10)
             {
-                    GameObject _obj = Instantiate(_prefab) as GameObject;
+                    GameObject _obj = Instantiate(_prefab);
                     _obj.transform.SetParent(_content.transform);
                     _obj.transform.localScale = Vector3.one;
 

@@ -33,8 +33,8 @@ public class EnemyBase : MonoBehaviour {
 		_charecterController = FindObjectOfType<CharacterControllers> ();
 		_player = _charecterController._player;
 		_enemyTurnData = SystemManager.Instance._gameResources.lst_enemyTurn [(int)_enemyType];
-		_enemyTurn = _enemyTurnData.isRight == true ? EnemyTurn.TURNRIGHT : EnemyTurn.TURNLEFT;
-		IsTurnLeftInitialize = this._enemyTurn == EnemyTurn.TURNLEFT ? true : false;
+		_enemyTurn = _enemyTurnData.isRight ? EnemyTurn.TURNRIGHT : EnemyTurn.TURNLEFT;
+		IsTurnLeftInitialize = this._enemyTurn == EnemyTurn.TURNLEFT;
 		// Special foods read the special poison table, all others the normal one.
 		per_Food_Poisoned = _enemyTurnData.IsSpecialFood == false ? GameSystem.Instance.per_Poisoned : GameSystem.Instance.per_Poisoned_special;
 		EnemyWalk ();

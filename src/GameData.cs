@@ -44,7 +44,7 @@ public class GameData : MonoBehaviour {
 		get {
 			// The stored flag is inverted: 0 (also the default when the key is missing) means
 			// true, so a fresh install reports true until false is set.
-			isInit = PlayerPrefs.GetInt ("Init", 0) == 0 ? true : false;
+			isInit = PlayerPrefs.GetInt ("Init", 0) == 0;
 
 			return isInit;
 		}

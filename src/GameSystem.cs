@@ -201,7 +201,7 @@ public class GameSystem : MonoBehaviour
 	public bool IsSound {
 		get {
 			// The default of 1 means sound and music are on when the key was never written.
-			isSound = PlayerPrefs.GetInt ("sound", 1) == 1 ? true : false;
+			isSound = PlayerPrefs.GetInt ("sound", 1) == 1;
 
 			return isSound;
 		}
@@ -215,7 +215,7 @@ public class GameSystem : MonoBehaviour
 
 	public bool IsMusic {
 		get {
-			isMusic = PlayerPrefs.GetInt ("music", 1) == 1 ? true : false;
+			isMusic = PlayerPrefs.GetInt ("music", 1) == 1;
 
 			return isMusic;
 		}

@@ -59,7 +59,7 @@ public class StatusBarControllers : MonoBehaviour {
     /// </summary>
     public void CalculateKgBar(float _kg) {
         _text_kg.text = GameData.Instance._dataSources.Kg.ToString("0.0");
-        float percentage = (_kg - _value_start) * 1f / (_max_Kg -_value_start);
+        float percentage = (_kg - _value_start) / (_max_Kg -_value_start);
         _kg_Bar.fillAmount = percentage;
     }
     public void SliderBarReset(){

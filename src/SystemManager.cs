@@ -143,12 +143,11 @@ public class SystemManager : AbSystemManager {
     }
     
     private int GetPowerPointBonus(){
-      bool _contain = IsContain(GameData.Instance._dataSources.Level);
-      return _contain == true ? _charecterControllers._player.dataPlayerLevel.SubsequentEvolutionMP : _charecterControllers._player.dataPlayerLevel.FirstEvolutionMP;
+      return IsContain(GameData.Instance._dataSources.Level) ? _charecterControllers._player.dataPlayerLevel.SubsequentEvolutionMP : _charecterControllers._player.dataPlayerLevel.FirstEvolutionMP;
     }
 
     public bool IsContain(int level){
-      return GameData.Instance._dataSources.Dic_PlayerRankDatas.ContainsKey(level) == true;
+      return GameData.Instance._dataSources.Dic_PlayerRankDatas.ContainsKey(level);
     }
 
     public override void OnGameLose(){

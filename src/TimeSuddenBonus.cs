@@ -21,7 +21,7 @@ public class TimeSuddenBonus : MonoBehaviour
         {
             // Read from PlayerPrefs each time so the flag survives restarts; the field is only a
             // cache.
-            isCollectBonus = (PlayerPrefs.GetInt("IsCanCollect", 0) == 1) ? true : false;
+            isCollectBonus = PlayerPrefs.GetInt("IsCanCollect", 0) == 1;
             return isCollectBonus;
         }
         set

@@ -68,7 +68,7 @@ public class UnityScreenShot : MonoBehaviour {
 
 
 		var bytes = imageOverview.EncodeToPNG();
-			var filename = fileName(System.Convert.ToInt32(imageOverview.width), System.Convert.ToInt32(imageOverview.height));
+			var filename = fileName(imageOverview.width, imageOverview.height);
 			 // Stored on the component so NativeShare can later share the last file.
 			 path = Application.persistentDataPath + "/Snapshots/" + filename;
 

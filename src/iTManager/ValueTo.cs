@@ -76,7 +76,7 @@ namespace iTManager
 		/// </summary>
 		public Hashtable ToHastable()
 		{
-			return iTweenProperty.GetProperties ((IiTweenProperty)this);
+			return iTweenProperty.GetProperties (this);
 		}
 			
 	}
