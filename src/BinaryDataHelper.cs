@@ -34,8 +34,7 @@ public class BinaryDataHelper
 	{
 		// Plain ASCII, not compressed or encrypted; characters outside ASCII become '?' and are
 		// lost.
-		byte[] data =   Encoding.ASCII.GetBytes(string_data);
-		return data;
+		return Encoding.ASCII.GetBytes(string_data);
 	}
 
 	public static string LoadFromBinaryToString(string path)
@@ -58,7 +57,6 @@ public class BinaryDataHelper
 			}
 		}
 
-		string _string = Encoding.ASCII.GetString(_byte_data);
-		return _string;
+		return Encoding.ASCII.GetString(_byte_data);
 	}
 }

@@ -10,10 +10,8 @@ public class DLCollection : MonoBehaviour
 
     private void OnEnable()
     {
-        var idPlayer = GameData.Instance._dataSources.Level;
         // Level is 1-based, so level 1 uses sprite 0.
-        var _sprite = SystemManager.Instance._gameResources.lst_player_sprite[idPlayer - 1];
-        _character_profile.sprite = _sprite;
+        _character_profile.sprite = SystemManager.Instance._gameResources.lst_player_sprite[GameData.Instance._dataSources.Level - 1];
         GameSystem.Instance.timerQuitGame.SaveTime();
     }
 

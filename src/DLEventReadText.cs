@@ -55,8 +55,7 @@ public class DLEventReadText : MonoBehaviour
 
     private void ShowProfile()
     {
-        Sprite profile = SystemManager.Instance._gameResources.lst_Adventure_bgs[GameSystem.Instance.current_index_adventure];
-        _profile.sprite = profile;
+        _profile.sprite = SystemManager.Instance._gameResources.lst_Adventure_bgs[GameSystem.Instance.current_index_adventure];
 
         SetProfileDeathAndSuccess();
     }

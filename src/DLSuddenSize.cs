@@ -40,8 +40,7 @@ public class DLSuddenSize : MonoBehaviour
         {
             // Unlock on enable means the level appears in Lst_SuddenSizeUnlock, unlike the build
             // pass, which compares against the current level.
-            var isLvContain = IsContainValue(item);
-            CheckItemUnlock(item, isLvContain);
+            CheckItemUnlock(item, IsContainValue(item));
         }
     }
 

@@ -154,8 +154,6 @@ public class LoadDataConfiguration
 	{
 		// Path is relative to a Resources folder without extension; a missing asset gives null and
 		// .text throws.
-		TextAsset file = Resources.Load<TextAsset> (_path);
-
-		return file.text;
+		return Resources.Load<TextAsset> (_path).text;
 	}
 }

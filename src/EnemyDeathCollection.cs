@@ -19,8 +19,7 @@ public class EnemyDeathCollection {
 		GameData.Instance._dataSources.Rank_Enemy_Adventure++;
 		// Rank counters run 1..4 and wrap back to 1 after 4.
 		GameData.Instance._dataSources.Rank_Enemy_Adventure = GameData.Instance._dataSources.Rank_Enemy_Adventure > 4 ? 1 : GameData.Instance._dataSources.Rank_Enemy_Adventure;
-		bool isContain = IsContainItem (_suddenDeathCollection);
-		if (!isContain) {
+		if (!IsContainItem (_suddenDeathCollection)) {
 			GameData.Instance._dataSources.Lst_SuddenDeathCollection.Add (_suddenDeathCollection);
 		}
 	}
@@ -44,8 +43,7 @@ public class EnemyDeathCollection {
 			GameData.Instance._dataSources.Rank_Enemy_Poisoned = GameData.Instance._dataSources.Rank_Enemy_Poisoned > 4 ? 1 : GameData.Instance._dataSources.Rank_Enemy_Poisoned;
 		}
 
-		bool isContain = IsContainItem (_suddenDeathCollection);
-		if (!isContain) {
+		if (!IsContainItem (_suddenDeathCollection)) {
 			GameData.Instance._dataSources.Lst_SuddenDeathCollection.Add (_suddenDeathCollection);
 		}
 	}
@@ -65,8 +63,7 @@ public class EnemyDeathCollection {
 		//Record
 		CheckActionDeathType (type);
 
-		bool isContain = IsContainItem (_suddenDeathCollection);
-		if (!isContain) {
+		if (!IsContainItem (_suddenDeathCollection)) {
 			GameData.Instance._dataSources.Lst_SuddenDeathCollection.Add (_suddenDeathCollection);
 		}
 	}

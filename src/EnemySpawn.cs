@@ -186,8 +186,7 @@ public class EnemySpawn : MonoBehaviour {
 	public Vector3 RandomPointInCircle(Transform _transform) {
 		float radius = _transform.localScale.x / 2.5f;
 		Vector3 position = _transform.position;
-		Vector3 _pos = UnityEngine.Random.insideUnitSphere * radius + position;
-		return _pos;
+		return UnityEngine.Random.insideUnitSphere * radius + position;
 	}
 
 	public Vector3 RandomPointInPanel(UnityEngine.UI.Image _image, bool isParent = true) {

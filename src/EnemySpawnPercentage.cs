@@ -12,10 +12,7 @@ public class EnemySpawnPercentage {
 	}
 		
 	public  int GetEnemyType(int _food_count = 1) {
-		float[] _enemyTypeArray;
-		_enemyTypeArray = GetArrayPercentage (_food_count);
-		int _type = Percentage (_enemyTypeArray);
-		return _type;
+		return Percentage (GetArrayPercentage (_food_count));
 	}
 
 	public int Percentage(float[] probs)

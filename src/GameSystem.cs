@@ -232,8 +232,7 @@ public class GameSystem : MonoBehaviour
 
 	public void SetTimeToAdventure()
 	{
-		var _arrTemp = GetArrayAdventure ();
-		timerAdventure.AddTime (_arrTemp);
+		timerAdventure.AddTime (GetArrayAdventure ());
 	}
 
 	/// <summary>

@@ -11,10 +11,8 @@ public class ItemEnduranceUPDetail : ItemBonusDetailBase
     public override void SetInfo(GameData _gameData, DataPlayerLevel _dataPlayerLevel, NewAdventureData _newAdventureData, SuddenDeathData _suddenDeathData)
     {
         base.SetInfo(_gameData, _dataPlayerLevel, _newAdventureData, _suddenDeathData);
-        float from = GameSystem.Instance.per_from;
-        float to = GameSystem.Instance.per_to;
-        _per_from_text.text = from + "%";
-        _per_to_text.text = to + "%";
+        _per_from_text.text = GameSystem.Instance.per_from + "%";
+        _per_to_text.text = GameSystem.Instance.per_to + "%";
         _description.text = _suddenDeathData.SuddenName;
     }
 }

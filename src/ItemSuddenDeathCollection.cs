@@ -47,15 +47,15 @@ public class ItemSuddenDeathCollection : MonoBehaviour
         }
         else
         {
-            Sprite _temp = null;
+            Sprite _sprite = null;
 
             // A missing sprite for this id leaves the profile image empty rather than throwing.
             if ((suddenDeathData.Id - 1) < _gameResources.Lst_sudden_death.Count)
             {
-                _temp = _gameResources.Lst_sudden_death[suddenDeathData.Id - 1];
+                _sprite = _gameResources.Lst_sudden_death[suddenDeathData.Id - 1];
             }
 
-            _profile.sprite = _temp;
+            _profile.sprite = _sprite;
             _name_text.text = suddenDeathData.SuddenName;
             _survival_text.text = "Survivale : " + _suddenDeath.SuddenDeat_Survive_percentage + "%";
             isUnlocked = true;
@@ -67,17 +67,15 @@ public class ItemSuddenDeathCollection : MonoBehaviour
     /// </summary>
     GameData.SuddenDeathCollection GetSuddenDataCollection(SuddenDeathData _suddenDeathData)
     {
-        GameData.SuddenDeathCollection temp = null;
-        List<GameData.SuddenDeathCollection> _temp = GameData.Instance._dataSources.Lst_SuddenDeathCollection;
-
-        foreach (var item in _temp)
+        GameData.SuddenDeathCollection result = null;
+        foreach (var item in GameData.Instance._dataSources.Lst_SuddenDeathCollection)
         {
             if (item.Id == _suddenDeathData.Id)
             {
-                temp = item;
+                result = item;
             }
         }
 
-        return temp;
+        return result;
     }
 }

@@ -26,8 +26,7 @@ public class PlayerUpdate : MonoBehaviour
     {
         _player.isMoving = true;
         SystemManager.Instance._panel_indecator.gameObject.SetActive(true);
-        int _tempLevel = GameData.Instance._dataSources.Level;
-        this._player.dataPlayerLevel = GameData.Instance._dataConfiguration.Dic_DataPlayerLevel[_tempLevel];
+        this._player.dataPlayerLevel = GameData.Instance._dataConfiguration.Dic_DataPlayerLevel[GameData.Instance._dataSources.Level];
         // Each level is added to the unlock list at most once.
         if (GameData.Instance._dataSources.Lst_SuddenSizeUnlock.Contains(GameData.Instance._dataSources.Level)==false)
         {
@@ -55,18 +54,16 @@ public class PlayerUpdate : MonoBehaviour
         Sprite _new = SystemManager.Instance._gameResources.lst_player_sprite[GameData.Instance._dataSources.Level - 1];
         _playerUpLevelAnimation.SetInfo(old, _new);
 
-        Vector2 _temp = _default_player_size;
         // Size grows by 10×10 per level above 1 and stops growing after level 8. Example: default
         // 100×100 gives 120×120 at level 3 and 170×170 at level 9 or higher.
-        Vector2 _temp_target = GameData.Instance._dataSources.Level > 7 ? _temp + new Vector2(10, 10) * (7) : _temp + new Vector2(10, 10) * (GameData.Instance._dataSources.Level - 1);
-        _player.GetComponent<RectTransform>().sizeDelta = _temp_target;
+        Vector2 _size_target = GameData.Instance._dataSources.Level > 7 ? _default_player_size + new Vector2(10, 10) * 7 : _default_player_size + new Vector2(10, 10) * (GameData.Instance._dataSources.Level - 1);
+        _player.GetComponent<RectTransform>().sizeDelta = _size_target;
     }
 
     public void SetPlayerLevel()
     {
-        Vector2 _temp = _default_player_size;
-        Vector2 _temp_target = GameData.Instance._dataSources.Level > 7 ? _temp + new Vector2(10, 10) * (7) : _temp + new Vector2(10, 10) * (GameData.Instance._dataSources.Level - 1);
-        _player.GetComponent<RectTransform>().sizeDelta = _temp_target;
+        Vector2 _size_target = GameData.Instance._dataSources.Level > 7 ? _default_player_size + new Vector2(10, 10) * 7 : _default_player_size + new Vector2(10, 10) * (GameData.Instance._dataSources.Level - 1);
+        _player.GetComponent<RectTransform>().sizeDelta = _size_target;
         _player._player_sprite.rectTransform.anchoredPosition3D = Vector3.zero;
     }
 }

@@ -49,8 +49,7 @@ public class TimeSuddenBonus : MonoBehaviour
     private void LoadTime()
     {
         // Without a saved start time, now is used, so the elapsed time begins at zero.
-        string _temp = PlayerPrefs.GetString("foodbonus", System.DateTime.Now.Ticks.ToString());
-        oldTime = long.Parse(_temp);
+        oldTime = long.Parse(PlayerPrefs.GetString("foodbonus", System.DateTime.Now.Ticks.ToString()));
     }
 
     public bool IsHasKey()

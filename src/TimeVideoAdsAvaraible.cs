@@ -12,8 +12,7 @@ public class TimeVideoAdsAvaraible : MonoBehaviour {
 		public double Duration { get => duration; set => duration = value; }
 
 		public void Save(){
-			string time = System.DateTime.Now.Ticks.ToString();
-			PlayerPrefs.SetString(key,time);
+			PlayerPrefs.SetString(key,System.DateTime.Now.Ticks.ToString());
 			Debug.Log("save time");
 		}
 
@@ -34,26 +33,22 @@ public class TimeVideoAdsAvaraible : MonoBehaviour {
 		public string GetTimeFormat(){
 			System.TimeSpan t = System.TimeSpan.FromSeconds(Duration);
 			// Hours wrap at 24 because days are not shown.
-			string answer = string.Format("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
-			return answer;
+			return string.Format("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
 		}
 
 		public System.TimeSpan GetTimeSpan{
 			get{
-				System.TimeSpan t = System.TimeSpan.FromSeconds(Duration);
-				return t;
+				return System.TimeSpan.FromSeconds(Duration);
 			}
 		}
 
 		public System.TimeSpan GetTimeSpanByDuration(double _time_duration){
-			System.TimeSpan t = System.TimeSpan.FromSeconds(_time_duration);
-			return t;
+			return System.TimeSpan.FromSeconds(_time_duration);
 		}
 
 		public string GetTimeFormat(double _seconds){
 			System.TimeSpan t = System.TimeSpan.FromSeconds(_seconds);
-			string answer = string.Format("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
-			return answer;
+			return string.Format("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
 		}
 	}
 

@@ -49,9 +49,7 @@ public class TimerPauseAndResume : MonoBehaviour
     public string GetCurrentTimeFormat()
     {
         var timeSpan = TimeSpan.FromSeconds(current_Timer_Seconds);
-        var timeText =
-            $"{timeSpan.Minutes:D2}:{timeSpan.Seconds:D2}";
-        return timeText;
+        return $"{timeSpan.Minutes:D2}:{timeSpan.Seconds:D2}";
     }
     void OnApplicationFocus(bool hasFocus)
     {
@@ -256,29 +254,23 @@ public class TimerPauseAndResume : MonoBehaviour
         public string GetTimeFormat()
         {
             TimeSpan timeSpan = TimeSpan.FromSeconds(Duration);
-            var timeText =
-                $"{timeSpan.Hours:D2}:{timeSpan.Minutes:D2}:{timeSpan.Seconds:D2}";
-            return timeText;
+            return $"{timeSpan.Hours:D2}:{timeSpan.Minutes:D2}:{timeSpan.Seconds:D2}";
         }
         public TimeSpan GetTimeSpan
         {
             get
             {
-                var time = TimeSpan.FromSeconds(Duration);
-                return time;
+                return TimeSpan.FromSeconds(Duration);
             }
         }
         public TimeSpan GetTimeSpanByDuration(double _time_duration)
         {
-            var time = TimeSpan.FromSeconds(_time_duration);
-            return time;
+            return TimeSpan.FromSeconds(_time_duration);
         }
         public string GetTimeFormat(double _seconds)
         {
             TimeSpan timeSpan = TimeSpan.FromSeconds(_seconds);
-            var timeText =
-                $"{timeSpan.Hours:D2}:{timeSpan.Minutes:D2}:{timeSpan.Seconds:D2}";
-            return timeText;
+            return $"{timeSpan.Hours:D2}:{timeSpan.Minutes:D2}:{timeSpan.Seconds:D2}";
         }
     }
 }
