@@ -20,7 +20,7 @@ public class AIBonus : MonoBehaviour
     /// </summary>
     public void OnClick()
     {
-        //cancel tweenning
+        //cancel tweening
         if (LeanTween.isTweening(this.gameObject))
         {
             LeanTween.cancel(this.gameObject);
@@ -126,7 +126,7 @@ public class AIBonus : MonoBehaviour
 
             temp.anchoredPosition = new Vector2(600f, _enemySpawn.GetComponent<RectTransform>().anchoredPosition.y);
 
-            //aquisition bonus
+            //acquisition bonus
             if (GameSystem.Instance.timeSuddenBonus.IsCollectBonus)
             {
                 GameSystem.Instance.timeSuddenBonus.IsCollectBonus = false;

@@ -135,7 +135,7 @@ public class CharacterControllers : MonoBehaviour
 
 			_player._playerAnimation.animator = PlayerAnimationType.EAT;
 
-			//--- funtion event eat poisoned food
+			//--- function event eat poisoned food
 			bool isPoisonedEat = IsCheckFoodPoisoned(temp_enemy);
 
 			if(isPoisonedEat)

@@ -22,10 +22,10 @@ public class DLSuddenDeathCollection : MonoBehaviour
     /// </summary>
     private void OnEnable()
     {
-        //resset
+        //reset
         _content.anchoredPosition3D = Vector3.zero;
 
-        //refrsh
+        //refresh
         RefreshItem();
     }
 
@@ -47,7 +47,7 @@ public class DLSuddenDeathCollection : MonoBehaviour
         // One list entry per configured sudden-death event, in configuration order.
         List<SuddenDeathData> _datas = GameData.Instance._dataConfiguration.Lst_SuddenDeathData;
 
-        //instatiate
+        //instantiate
         for (int i = 0; i < _datas.Count; i++)
         {
             GameObject _obj = Instantiate(_prefab);

@@ -16,7 +16,7 @@ public class GameResources : ScriptableObject {
 	public List<Sprite> lst_player_sprite;
 	public List<Sprite> lst_enemy_sprite;
 
-	[Header("Charecter Sprite Up Level")]
+	[Header("Character Sprite Up Level")]
 	public List<SpriteSuddenUpLevel> lst_spriteSuddenUpLevel;
 
 	[Header("Sprite Player Death and Success")]

@@ -28,7 +28,7 @@ public class GameSystem : MonoBehaviour
 
 	#endregion
 
-	#region Hander Play Event
+	#region Handler Play Event
 
 
 	public VideoAdsStatus videoAdsStatus;
@@ -141,7 +141,7 @@ public class GameSystem : MonoBehaviour
 
 	#endregion
 
-	#region Initiallize
+	#region Initialize
 	private void Initialize()
 	{
 		

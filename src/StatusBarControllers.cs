@@ -4,8 +4,8 @@ using UnityEngine.UI;
 public class StatusBarControllers : MonoBehaviour {
     public float _value_start;
     public float _max_Kg;
-    //perperty
-    [Header("Perperty")]
+    //property
+    [Header("Property")]
     public Text _text_kg;
     public Text _generation_text;
     public Text _power_point_text;

@@ -69,7 +69,7 @@ public class TimerManagger : MonoBehaviour
         }
         else
         {
-            Debug.Log("not comtainKey on this dictionary");
+            Debug.Log("not containKey on this dictionary");
         }
         return timerPauseAndResume;
     }
