@@ -27,7 +27,7 @@ public class AdventureTimer : MonoBehaviour {
 		ShowButtonAdventureRefill();
 
     	// Below the maximum of 3, the refill countdown is shown; at full, the text reads "00:00".
-    	if(GameData.Instance._dataSources.AdventureCount < 3) {
+    	if(GameData.Instance._dataSources.AdventureCount < timerPauseAndResume.timer_result_max) {
 					_text_recovery.text =  GameSystem.Instance.timerAdventure.GetCurrentTimeFormat();
 				}else{
 					_text_recovery.text = "00:00";
@@ -85,7 +85,7 @@ public class AdventureTimer : MonoBehaviour {
 	}
 
 	void OnStartTimer(TimerPauseAndResume _timer) {
-		if(GameData.Instance._dataSources.AdventureCount < 3) {
+		if(GameData.Instance._dataSources.AdventureCount < timerPauseAndResume.timer_result_max) {
 			// Only updates when the sending timer uses the adventure key, so other timers' events
 			// are ignored.
 			if(_timer.timeSaver.key == GameSystem.Instance.timer_adventure_key) {
@@ -118,7 +118,7 @@ public class AdventureTimer : MonoBehaviour {
 		if(GameData.Instance._dataSources.AdventureCount > 0 && GameSystem.Instance.IsPlayAdventure){
 			// The timer's start is saved only when leaving the full count of 3, because that is
 			// when refilling begins.
-			if(GameData.Instance._dataSources.AdventureCount >= 3){
+			if(GameData.Instance._dataSources.AdventureCount >= timerPauseAndResume.timer_result_max){
 				timerPauseAndResume.timeSaver.Save();
 			}
 			GameData.Instance._dataSources.AdventureCount--;

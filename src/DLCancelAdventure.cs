@@ -22,7 +22,7 @@ public class DLCancelAdventure : MonoBehaviour
         this.gameObject.SetActive(false);
         dlAdventureEvent.gameObject.SetActive(false);
         adventureTimer.gameObject.SetActive(false);
-        if (GameData.Instance._dataSources.AdventureCount >= 3)
+        if (GameData.Instance._dataSources.AdventureCount >= GameSystem.Instance.timerAdventure.timer_result_max)
         {
             GameSystem.Instance.timerAdventure.timeSaver.Save();
         }

@@ -58,7 +58,7 @@ public class Test : MonoBehaviour {
 	void Update () {
 		if(Input.GetKeyDown(KeyCode.A)) {
 			// The A key mirrors MinusAdventureCount but has no lower bound on the count.
-			if(GameData.Instance._dataSources.AdventureCount >= 3) {
+			if(GameData.Instance._dataSources.AdventureCount >= time.timer_result_max) {
 				time.timeSaver.Save();
 			}
 			GameData.Instance._dataSources.AdventureCount --;

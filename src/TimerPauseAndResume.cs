@@ -113,9 +113,9 @@ public class TimerPauseAndResume : MonoBehaviour
     public void StartTimer()
     {
         isStopped = false;
-        // At three or more adventures the timer is cleared and stopped, and OnTimerFull fires.
+        // At timer_result_max (3) or more adventures the timer is cleared and stopped, and OnTimerFull fires.
         // Below that it starts only if targets remain queued; an empty queue does nothing.
-        if (GameData.Instance._dataSources.AdventureCount >= 3)
+        if (GameData.Instance._dataSources.AdventureCount >= timer_result_max)
         {
             queue_timer_target_seconds = new Queue<double>();
             timeSaver.Duration = 0;
