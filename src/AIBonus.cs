@@ -117,14 +117,14 @@ public class AIBonus : MonoBehaviour
 
     public void Walk()
     {
-        RectTransform temp = this.gameObject.GetComponent<RectTransform>();
+        RectTransform _self = this.gameObject.GetComponent<RectTransform>();
 
         // Crosses from +600 to -600 over 15 seconds at the spawner's height.
-        LeanTween.move(temp, new Vector2(-600f, _enemySpawn.GetComponent<RectTransform>().anchoredPosition.y), 15).setEase(LeanTweenType.linear).setOnComplete(() =>
+        LeanTween.move(_self, new Vector2(-600f, _enemySpawn.GetComponent<RectTransform>().anchoredPosition.y), 15).setEase(LeanTweenType.linear).setOnComplete(() =>
         {
             StopAnimation();
 
-            temp.anchoredPosition = new Vector2(600f, _enemySpawn.GetComponent<RectTransform>().anchoredPosition.y);
+            _self.anchoredPosition = new Vector2(600f, _enemySpawn.GetComponent<RectTransform>().anchoredPosition.y);
 
             //acquisition bonus
             if (GameSystem.Instance.timeSuddenBonus.IsCollectBonus)

@@ -72,20 +72,20 @@ public class AudioSystem : MonoBehaviour {
 		audiosource_bgm.Pause ();
 	}
 
-	protected Coroutine _coroutin_MusicBGM;
+	protected Coroutine _coroutine_MusicBGM;
 
 	protected virtual void FadeMusicBGM(bool isFadeIn, float volume_target , Action OnCompleted)
 	{
 		// Only one fade runs at a time; stopping a fade drops its OnCompleted, so a cut-off
 		// PlayBGM never starts its clip.
 		StopFadeMusicBGM ();
-		_coroutin_MusicBGM = StartCoroutine (IEFadeMusicBGM (isFadeIn, volume_target, OnCompleted));
+		_coroutine_MusicBGM = StartCoroutine (IEFadeMusicBGM (isFadeIn, volume_target, OnCompleted));
 	}
 
 	protected virtual void StopFadeMusicBGM()
 	{
-		if (_coroutin_MusicBGM != null) {
-			StopCoroutine (_coroutin_MusicBGM);
+		if (_coroutine_MusicBGM != null) {
+			StopCoroutine (_coroutine_MusicBGM);
 		}
 	}
 

@@ -193,10 +193,10 @@ public class CharacterControllers : MonoBehaviour
 		int result = 0;
 
 		//-- get poisoned per from current rank and special food
-		int rank_max = !_enemy._enemyTurnData.IsSpecialFood ? GameData.Instance._dataSources.Rank_Enemy_Poisoned : GameData.Instance._dataSources.Rank_Enemy_Poisoned_Special;
+		int rank = !_enemy._enemyTurnData.IsSpecialFood ? GameData.Instance._dataSources.Rank_Enemy_Poisoned : GameData.Instance._dataSources.Rank_Enemy_Poisoned_Special;
 		// Uses rank - 1 within range, else the last entry. per_to below takes index rank, or 0
 		// once the rank reaches the array length.
-		float per_poisoned_from = rank_max <= percentage_eating_food.Length ? percentage_eating_food[rank_max - 1]
+		float per_poisoned_from = rank <= percentage_eating_food.Length ? percentage_eating_food[rank - 1]
 						: percentage_eating_food[percentage_eating_food.Length - 1];
 
 		// Two weights, poison and safe, adding to 100; result 1 means death.
@@ -209,7 +209,7 @@ public class CharacterControllers : MonoBehaviour
 			GameSystem.Instance.per_from = per_poisoned_from;
 			// Relies on current_per set by IsCheckFoodPoisoned for this same enemy, so that check
 			// must run first.
-			GameSystem.Instance.per_to = GameSystem.Instance.current_per [rank_max >= percentage_eating_food.Length ? 0 : rank_max];
+			GameSystem.Instance.per_to = GameSystem.Instance.current_per [rank >= percentage_eating_food.Length ? 0 : rank];
 		}		
 
 		return result == 1;
@@ -232,8 +232,8 @@ public class CharacterControllers : MonoBehaviour
 
 		//-- get poisoned per from current rank and special food
 		int result = 0;
-		int rank_max = !_enemy._enemyTurnData.IsSpecialFood ? GameData.Instance._dataSources.Rank_Enemy_Poisoned : GameData.Instance._dataSources.Rank_Enemy_Poisoned_Special;
-		float per_poisoned_from = rank_max <= percentage_eating_food.Length ? percentage_eating_food[rank_max - 1]
+		int rank = !_enemy._enemyTurnData.IsSpecialFood ? GameData.Instance._dataSources.Rank_Enemy_Poisoned : GameData.Instance._dataSources.Rank_Enemy_Poisoned_Special;
+		float per_poisoned_from = rank <= percentage_eating_food.Length ? percentage_eating_food[rank - 1]
 			: percentage_eating_food[percentage_eating_food.Length - 1];
 		float[] per = new float[] { per_poisoned_from, 100f - per_poisoned_from };
 

@@ -39,15 +39,15 @@ public class ShakePhoneEvent : ShakePhoneBase
         {
             GameSystem.Instance.current_per = GameSystem.Instance.per_Special_action;
 
-            float[] _temp_percentage = GameSystem.Instance.current_per;
+            float[] percentage_special_action = GameSystem.Instance.current_per;
             int _rank = GameData.Instance._dataSources.Rank_Shake_SmartPhone;
             // Rank is clamped to the last entry and must be at least 1.
-            float per = _rank <= _temp_percentage.Length ? _temp_percentage[_rank-1] : _temp_percentage[_temp_percentage.Length-1];
-            float[] _temp = new float[] { per, 100 - per };
-            int _index = Helper.GetPercentage(_temp);
+            float per = _rank <= percentage_special_action.Length ? percentage_special_action[_rank-1] : percentage_special_action[percentage_special_action.Length-1];
+            float[] percentage = new float[] { per, 100 - per };
+            int _index = Helper.GetPercentage(percentage);
             if (_index == 1)
             {
-                PlayerShakePhoneDeath(_temp_percentage,per);
+                PlayerShakePhoneDeath(percentage_special_action,per);
 
             }
         }else{

@@ -83,10 +83,10 @@ public class TimerManagger : MonoBehaviour
 
         foreach (var item in keys)
         {
-            TimerPauseAndResume temp = gameObject.AddComponent<TimerPauseAndResume>();
-            temp.timeSaver.key = item;
+            TimerPauseAndResume timer = gameObject.AddComponent<TimerPauseAndResume>();
+            timer.timeSaver.key = item;
 
-            dic_TimerPauseAndResumes.Add(item, temp);
+            dic_TimerPauseAndResumes.Add(item, timer);
         }
     }
 }
