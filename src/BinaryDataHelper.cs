@@ -19,9 +19,7 @@ public class BinaryDataHelper
 		if(File.Exists(path))
 		File.Delete(path);
 
-		byte[] data = GetBytes (Data);
-
-		File.WriteAllBytes (path, data);
+		File.WriteAllBytes (path, GetBytes (Data));
 
 
 	}
